@@ -4,7 +4,6 @@ using SpineDBCommon;
 using System.ComponentModel;
 using System.Configuration;
 using System.Data;
-using System.Reflection.Emit;
 using System.IO.Ports;
 using System.Data.Odbc;
 using System.Drawing;
