@@ -1026,49 +1026,49 @@ namespace APISetting
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"Sr No. (Select Unique Primary key field)";
                 Row["DestField"] = @"srno";
-                fillColumnSchema(Row, "Attendence", "srno", Global.GDatabaseType);
+                fillColumnSchema(Row, "Attendence", "srno", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"Employee Code";
                 Row["DestField"] = @"emp_code";
-                fillColumnSchema(Row, "Attendence", "emp_code", Global.GDatabaseType);
+                fillColumnSchema(Row, "Attendence", "emp_code", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"Ticket No";
                 Row["DestField"] = @"ticket_no";
-                fillColumnSchema(Row, "empinfo", "ticket_no", Global.GDatabaseType);
+                fillColumnSchema(Row, "empinfo", "ticket_no", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"Entry Date";
                 Row["DestField"] = @"Dt";
-                fillColumnSchema(Row, "Attendence", "Dt", Global.GDatabaseType);
+                fillColumnSchema(Row, "Attendence", "Dt", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"Entry Time";
                 Row["DestField"] = @"Entry_Time";
-                fillColumnSchema(Row, "Attendence", "Entry_Time", Global.GDatabaseType);
+                fillColumnSchema(Row, "Attendence", "Entry_Time", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"In Out Flag";
                 Row["DestField"] = @"In_Out";
-                fillColumnSchema(Row, "Attendence", "In_Out", Global.GDatabaseType);
+                fillColumnSchema(Row, "Attendence", "In_Out", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"Location";
                 Row["DestField"] = @"UserMacName";
-                fillColumnSchema(Row, "Attendence", "UserMacName", Global.GDatabaseType);
+                fillColumnSchema(Row, "Attendence", "UserMacName", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 Row = dt6.NewRow();
                 Row["DestFieldDisp"] = @"UpdateUID";
                 Row["DestField"] = @"LoginSysUser";
-                fillColumnSchema(Row, "Attendence", "LoginSysUser", Global.GDatabaseType);
+                fillColumnSchema(Row, "Attendence", "LoginSysUser", SpineGlobal.GDatabaseType);
                 dt6.Rows.Add(Row);
                 //------------------------------------
                 if(CaptureBodyTemp)
@@ -1076,7 +1076,7 @@ namespace APISetting
                     Row = dt6.NewRow();
                     Row["DestFieldDisp"] = @"Body Temperature";
                     Row["DestField"] = @"BodyTemp";
-                    fillColumnSchema(Row, "Attendence", "BodyTemp", Global.GDatabaseType);
+                    fillColumnSchema(Row, "Attendence", "BodyTemp", SpineGlobal.GDatabaseType);
                     dt6.Rows.Add(Row);
                 }
 
