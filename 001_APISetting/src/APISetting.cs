@@ -1204,7 +1204,7 @@ namespace APISetting
                             {
                                 // Dates in a DataView filter go between # marks. Any text that is
                                 // not a date clears the filter.
-                                dv.RowFilter = cboFields.Items[cboFields.SelectedIndex].ToString() + " = #" + txtSearch.Text + "#";
+                                dv.RowFilter = cboFields.SelectedValue + " = #" + txtSearch.Text + "#";
                             }
                             else { dv.RowFilter = ""; }
 
@@ -1313,7 +1313,7 @@ namespace APISetting
                             // A failure for one link leaves its count at 0, so the rest of the
                             // rows still load. An error message returned here shows the count in
                             // red with the message as its tooltip.
-                            ApiDataCount = objAttenInfo.getApiDataCount( grdMain.Rows[i].Cells[7].Value.ToString().Trim(), CountQuery, ref CountErrMsg, Convert.ToInt32(Conversion.Val( grdMain.Rows[i].Cells[5].Value +"")));
+                            ApiDataCount = objAttenInfo.getApiDataCount( grdMain.Rows[i].Cells[7].Value.ToString().Trim(), CountQuery, ref CountErrMsg, Convert.ToInt32(dv[i]["UserDbType"]));
                         }
                         catch (Exception)
                         {
@@ -1741,7 +1741,7 @@ namespace APISetting
                     dt.Rows.Add(new object[] { "Table name", "UserTabName" });
                     dt.Rows.Add(new object[] { "Connection", "UserConnStr" });
                     dt.Rows.Add(new object[] { "Last access date", "LastAccessDt" });
-                    dt.Rows.Add(new object[] { "Active", "Active" });
+                    dt.Rows.Add(new object[] { "Active", "ConnActive" });
                     cboFields.DataSource = dt;
                     cboFields.DisplayMember = "ColName";
                     cboFields.ValueMember = "ColValue";
@@ -2000,8 +2000,8 @@ namespace APISetting
 
         /// <summary>
         /// Runs the given query with optional date bounds. OLE DB parameters are positional, so the
-        /// query's "?" marks must appear in from-then-to order and match the dates passed. Returns
-        /// null on error.
+        /// query's "?" marks must appear in from-then-to order and match the dates passed. A My Sql
+        /// link (4) runs the query on its MySQL connection. Returns null on error.
         /// </summary>
         public System.Data.DataTable getApiErrorList(string  SelectQuery,System.Data.OleDb.OleDbConnection cnn, int pdbType, Nullable<DateTime> FromDt, Nullable<DateTime> ToDt)
         {
@@ -2027,6 +2027,17 @@ namespace APISetting
                     Cmd.Parameters["@toDate"].Value = ToDt;
                 }
                 Cmd.Connection = cnn;
+                if (pdbType == 4)
+                {
+                    MySqlConnector.MySqlCommand myCmd = new MySqlConnector.MySqlCommand(sql.ToString(), new MySqlConnector.MySqlConnection(cnn.ConnectionString));
+                    foreach (OleDbParameter prm in Cmd.Parameters)
+                    {
+                        myCmd.Parameters.Add(new MySqlConnector.MySqlParameter { Value = prm.Value });
+                    }
+                    dt = new DataTable();
+                    new MySqlConnector.MySqlDataAdapter(myCmd).Fill(dt);
+                    return dt;
+                }
                 OleDbDataAdapter adp = new OleDbDataAdapter(Cmd);
                 dt = new DataTable();
                 adp.Fill(dt);
