@@ -1409,7 +1409,7 @@ namespace APISetting
                 {
                     // Rows whose table name is "N.A" are treated as system-generated and cannot be
                     // edited.
-                    if (grdMain.CurrentRow.Cells[6].Value != "N.A")
+                    if (Convert.ToString(grdMain.CurrentRow.Cells[6].Value) != "N.A")
                     {
                         lblWaitMsg.Visible = true;
                         EmptyFiled();
