@@ -59,6 +59,20 @@ namespace Tests
         }
 
         [Fact]
+        public void Start_ShowsTheLicenceRefusalWithThisMachinesKeyAndExitCloses()
+        {
+            using (FormDriver d = new FormDriver(new APISetting.APISetting()))
+            {
+                Assert.True(d.Get<Panel>("pnlValidate").Visible);
+                Assert.False(d.Get<Panel>("panel1").Visible);
+                Assert.Equal("You are not authorize to run this application [Web Version], Contact your software vendor.", d.Get<Label>("lblValMsg").Text);
+                Assert.Equal(new SoftwareLock.SoftwareLock().SerialKey, d.Get<TextBox>("txtKey").Text);
+                d.Click("btnExit_Click");
+                Assert.True(d.Form.IsDisposed);
+            }
+        }
+
+        [Fact]
         public void Load_ListsLinksWithTypeStateDateAndPendingCount()
         {
             using (FormDriver d = FormDriver.ApiSettingPastKey())
