@@ -1,7 +1,8 @@
 // Stand-in for the OLE DB connection: Mono does not implement OLE DB, and the Jet, SQLOLEDB and
 // MSDAORA providers cannot be had on this machine. It hands each connection on to MySqlConnector and
 // this machine's MariaDB. SQLOLEDB: Data Source is the server, Initial Catalog the database.
-// MSDAORA: Data Source is the server, and the user's name is also the database (Oracle's schema).
+// MSDAORA: Data Source is the server, the user's name is also the database (Oracle's schema), and
+// the session runs in MariaDB's Oracle mode.
 // Microsoft.Jet.OLEDB.4.0: the .mdb file's name without extension is a database on this machine's
 // MariaDB. A string with no known provider fails on Open.
 using System.Data.Common;
@@ -84,6 +85,11 @@ namespace System.Data.OleDb
             Close();
             Inner = new MySqlConnection(target.ConnectionString);
             Inner.Open();
+            if (provider.StartsWith("MSDAORA"))
+            {
+                // Oracle's semantics where MariaDB has them, such as SUBSTR from position 0.
+                new MySqlCommand("SET SESSION sql_mode = CONCAT(@@sql_mode, ',ORACLE')", Inner).ExecuteNonQuery();
+            }
         }
 
         public override void Close()

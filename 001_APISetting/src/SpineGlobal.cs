@@ -18,6 +18,25 @@ namespace WebConnection
         public static int GDatabaseType = 0;
 
         /// <summary>
+        /// HR database types, with the codes above. SQLServerCE, which the type list does not
+        /// offer, takes the next free code.
+        /// </summary>
+        public enum DatabaseType
+        {
+            SQLServer = 2,
+            Oracle = 3,
+            SQLServerCE = 5
+        }
+
+        /// <summary>
+        /// A new command for the caller to fill.
+        /// </summary>
+        public static void GetCommand(ref OleDbCommand pCmd)
+        {
+            pCmd = new OleDbCommand();
+        }
+
+        /// <summary>
         /// Opens the source database from its encoded connection string: OLE DB for types 1 to 3,
         /// MySQL for 4. On failure returns false with the error in Msg. When Msg is
         /// "columnschema|&lt;table&gt;", dt gets that table's Column_name and DATA_TYPE; otherwise,

@@ -6,7 +6,6 @@ using SpineDBCommon;
 using SpineDBCommon.Interface;
 using SpineCommon;
 using WebConnection;
-using SpineUserSetup.UTILITY;
 using SpineWorkFlow;
 using System.Linq;
 
