@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds the program and its tests and runs all tests, on a clean checkout. It installs what is
+# Builds the program, its tests and the example and runs them, on a clean checkout. It installs what is
 # missing with apt, starts a MariaDB of its own on 127.0.0.1:3306 (lower_case_table_names=1), loads
 # schema.sql and tests/data.sql into its HR database hrms, and stops the server at the end.
 set -euo pipefail
@@ -18,6 +18,7 @@ fi
 service mariadb stop >/dev/null 2>&1 || true
 
 dotnet build tests/Tests.csproj
+dotnet build examples/PmsReport/PmsReport.csproj
 
 db=$(mktemp -d)
 cat > "$db/my.cnf" <<CNF
@@ -49,6 +50,8 @@ CREATE DATABASE hrms;
 SQL
 mariadb --defaults-file="$db/my.cnf" hrms < schema.sql
 mariadb --defaults-file="$db/my.cnf" hrms < tests/data.sql
+
+mono examples/PmsReport/bin/Debug/net48/PmsReport.exe
 
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll
