@@ -19,6 +19,18 @@ namespace Tests
             Db.Reset();
         }
 
+        /// <summary>
+        /// A link of each database type to the punchlog tables of tests/data.sql: type, server or
+        /// path, database, user, password, and the database name that the link keeps.
+        /// </summary>
+        static readonly string[][] Links =
+        {
+            new[] { "1", @"C:\data\punch.mdb", "", "", "", "punch" },
+            new[] { "2", "127.0.0.1", "attsrc", "spine", "spine", "attsrc" },
+            new[] { "3", "127.0.0.1", "", "orasrc", "orasrc", "orasrc" },
+            new[] { "4", "127.0.0.1", "mysrc", "spine", "spine", "mysrc" },
+        };
+
         static DataGridViewRow Row(FormDriver d, string dbName)
         {
             return d.Get<DataGridView>("grdMain").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[4].Value == dbName);
@@ -157,17 +169,10 @@ namespace Tests
         {
             using (FormDriver d = FormDriver.ApiSettingPastKey())
             {
-                var links = new[]
+                string typed = "Provider=SQLOLEDB;Data Source=127.0.0.1;User ID=spine;Password=spine;Initial Catalog=attsrc";
+                foreach (string[] link in Links.Concat(new[] { new[] { "2", "", "", "", "", "attsrc", typed } }))
                 {
-                    new { Type = "1", Server = @"C:\data\punch.mdb", Db = "", User = "", Password = "", Typed = "" },
-                    new { Type = "2", Server = "127.0.0.1", Db = "attsrc", User = "spine", Password = "spine", Typed = "" },
-                    new { Type = "3", Server = "127.0.0.1", Db = "", User = "orasrc", Password = "orasrc", Typed = "" },
-                    new { Type = "4", Server = "127.0.0.1", Db = "mysrc", User = "spine", Password = "spine", Typed = "" },
-                    new { Type = "2", Server = "", Db = "", User = "", Password = "", Typed = "Provider=SQLOLEDB;Data Source=127.0.0.1;User ID=spine;Password=spine;Initial Catalog=attsrc" },
-                };
-                foreach (var link in links)
-                {
-                    Assert.Empty(Connect(d, link.Type, link.Server, link.Db, link.User, link.Password, link.Typed));
+                    Assert.Empty(Connect(d, link[0], link[1], link[2], link[3], link[4], link.Length > 6 ? link[6] : ""));
                     Assert.Equal("Connection successful.", d.Get<Label>("lblConnection").Text);
                     Assert.True(d.Get<Panel>("panel3").Visible);
                     Assert.Contains("punchlog", Items(d.Get<ComboBox>("drpSourceTable")));
@@ -221,16 +226,9 @@ namespace Tests
         {
             using (FormDriver d = FormDriver.ApiSettingPastKey())
             {
-                var links = new[]
+                foreach (string[] link in Links)
                 {
-                    new { Type = "1", Server = @"C:\data\punch.mdb", Db = "", User = "", Password = "", Name = "punch" },
-                    new { Type = "2", Server = "127.0.0.1", Db = "attsrc", User = "spine", Password = "spine", Name = "attsrc" },
-                    new { Type = "3", Server = "127.0.0.1", Db = "", User = "orasrc", Password = "orasrc", Name = "orasrc" },
-                    new { Type = "4", Server = "127.0.0.1", Db = "mysrc", User = "spine", Password = "spine", Name = "mysrc" },
-                };
-                foreach (var link in links)
-                {
-                    Connect(d, link.Type, link.Server, link.Db, link.User, link.Password);
+                    Connect(d, link[0], link[1], link[2], link[3], link[4]);
                     d.Get<ComboBox>("drpSourceTable").SelectedValue = "punchlog";
                     Map(d, "Id", "EmpCode", "", "PunchDate", "PunchTime", "Direction", "Device");
                     ChooseFlagAndKey(d, "TrfFlag", "Id");
@@ -240,7 +238,7 @@ namespace Tests
                         Db.Scalar("SELECT SelQueryStr FROM hrms.ApiConfig WHERE UserTransNo = (SELECT MAX(UserTransNo) FROM hrms.ApiConfig)"));
                     Assert.Equal("UPDATE punchlog SET TrfFlag=1  , ErrMsg=''  WHERE Id=? ",
                         Db.Scalar("SELECT UpQueryStr FROM hrms.ApiConfig WHERE UserTransNo = (SELECT MAX(UserTransNo) FROM hrms.ApiConfig)"));
-                    Assert.Equal(link.Type + "|" + link.Name + "|Id|ErrMsg|0", Db.Scalar("SELECT CONCAT_WS('|', UserDbType, UserDbName, UserKeyField, UserErrField, IsUserDefinedErrField) FROM hrms.ApiConfig WHERE UserTransNo = (SELECT MAX(UserTransNo) FROM hrms.ApiConfig)"));
+                    Assert.Equal(link[0] + "|" + link[5] + "|Id|ErrMsg|0", Db.Scalar("SELECT CONCAT_WS('|', UserDbType, UserDbName, UserKeyField, UserErrField, IsUserDefinedErrField) FROM hrms.ApiConfig WHERE UserTransNo = (SELECT MAX(UserTransNo) FROM hrms.ApiConfig)"));
                     Assert.Equal(2, d.Get<DataGridView>("grdMain").Rows.Cast<DataGridViewRow>().Last().Cells[8].Value);
                 }
                 Assert.Equal(8, Listed(d).Count);
