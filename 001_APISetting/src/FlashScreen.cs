@@ -23,7 +23,6 @@ namespace APISetting
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
             Size = new Size(300, 60);
-            Text = "Attendance API Configuration";
             Controls.Add(pb);
             timer1.Start();
         }
