@@ -147,9 +147,9 @@ namespace Tests
         [Fact]
         public void Dashboard_KpiPeriodSummaryAndGoalCategories()
         {
-            Assert.Equal(new[] { "FY25|Revenue growth ...|3.50", "FY26|Revenue growth ...|2.25", "FY26|Teamwork|1.00" },
+            Assert.Equal(new[] { "FY25|Revenue growth ...|3.50", "FY26|Revenue growth ...|4.00", "FY26|Teamwork|3.00" },
                 Rows(trans.GetKPIPeriodWiseSummary("", "", "", "", 0), "PeriodAlias", "label", "value").OrderBy(r => r));
-            Assert.Equal(new[] { "FY26|Revenue growth ...|2.25" }, Rows(trans.GetKPIPeriodWiseSummary("1", "1", "", "hod", 4), "PeriodAlias", "label", "value"));
+            Assert.Equal(new[] { "FY26|Revenue growth ...|4.00" }, Rows(trans.GetKPIPeriodWiseSummary("1", "1", "", "hod", 4), "PeriodAlias", "label", "value"));
             Assert.Equal(new[] { "Sales", "Skills" }, Rows(trans.GetGoalCategoryIDs("1"), "GoalCategoryName"));
             Assert.Empty(trans.GetGoalCategoryIDs("2").Rows);
             Assert.Equal(2, trans.GetGoalCategoryIDs("").Rows.Count);
@@ -171,7 +171,7 @@ namespace Tests
             Assert.Equal(new[] { "KRA|Sales|3.60|70.00", "KSA|Skills|2.70|30.00" }, Rows(trans.GetKPISummaryDetails("1", 2, NormFormula, "", "NormFormVal", "", "", 0), columns));
             Assert.Equal(new[] { "KRA|Sales|9.80|70.00", "KSA|Skills|2.70|30.00" }, Rows(trans.GetKPISummaryDetails("", 2, NormFormula, "", "NormFormVal", "", "", 0), columns));
             Assert.Equal(new[] { "Sales|Revenue growth in the west|4.000000", "Skills|Teamwork|3.000000" }, Rows(trans.GetGoalCateogyKSAKRASummaryDS("1", "", "", 0), "GoalCategoryName", "GoalDef", "SelfValue"));
-            Assert.Equal("Skills|Teamwork|2.666667", Rows(trans.GetGoalCateogyKSAKRASummaryDS("1", "", "hod", 4), "GoalCategoryName", "GoalDef", "SelfValue")[1]);
+            Assert.Equal("Skills|Teamwork|3.000000", Rows(trans.GetGoalCateogyKSAKRASummaryDS("1", "", "hod", 4), "GoalCategoryName", "GoalDef", "SelfValue")[1]);
             Assert.Equal(new[] { "FY26", "FY25" }, Rows(trans.FillSilgeSelAppraisalPeriod(""), "PeriodAlias"));
             Assert.Equal(new[] { "FY24" }, Rows(trans.FillSilgeSelAppraisalPeriod("3"), "PeriodAlias"));
             Assert.Equal(new[] { "FY25", "FY26" }, Rows(trans.GetPMSAppraisalPeriod(""), "PeriodAlias"));

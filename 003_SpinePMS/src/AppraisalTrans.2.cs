@@ -66,7 +66,7 @@ namespace SpinePMS
                         sb.Append(" FROM AppraisalPeriod INNER JOIN AppraisalMast ");
                         sb.Append(" ON AppraisalPeriod.PeriodId = AppraisalMast.PeriodId INNER JOIN AppraisalValues ");
                         sb.Append(" ON AppraisalMast.AppId = AppraisalValues.AppId  inner join AppraisalSubmit ");
-                        sb.Append(" on AppraisalSubmit.PeriodId = AppraisalMast.PeriodId INNER JOIN GoalMast ");
+                        sb.Append(" on AppraisalSubmit.PeriodId = AppraisalMast.PeriodId and AppraisalSubmit.emp_code = AppraisalValues.emp_code INNER JOIN GoalMast ");
                         sb.Append(" ON AppraisalMast.GoalId = GoalMast.GoalId INNER JOIN GoalCategory ");
                         sb.Append(" ON GoalCategory.GoalCategoryId = GoalMast.GoalCategoryId INNER JOIN empinfo ");
                         sb.Append(" on appraisalsubmit.emp_code = empinfo.emp_code ");
@@ -352,7 +352,7 @@ namespace SpinePMS
                 sb.Append(" FROM AppraisalValues inner join  AppraisalMast ");
                 sb.Append(" on AppraisalValues.AppId = AppraisalMast.AppId inner join AppraisalPeriod ");
                 sb.Append(" ON AppraisalPeriod.PeriodId = AppraisalMast.PeriodId inner join AppraisalSubmit ");
-                sb.Append(" on AppraisalSubmit.PeriodId = AppraisalMast.PeriodId inner join empinfo ");
+                sb.Append(" on AppraisalSubmit.PeriodId = AppraisalMast.PeriodId and AppraisalSubmit.Emp_Code = AppraisalValues.Emp_Code inner join empinfo ");
                 sb.Append(" on AppraisalValues.Emp_Code = empinfo.emp_code inner join GoalMast ");
                 sb.Append(" on AppraisalMast.GoalId = GoalMast.GoalId  inner join PMSCategory ");
                 sb.Append(" on PMSCategory.PMSCategoryId = empinfo.PMSCategoryId  inner join GoalCategory ");
