@@ -156,11 +156,19 @@ namespace Tests
         }
 
         [Fact]
-        public void Dashboard_TopTenRated()
+        public void Dashboard_TopTenRatedInTheOrderAsked()
         {
-            Assert.Equal(new[] { "Ben Das|ben.jpg|3.20", "Asha Rao|asha.jpg|3.00" },
-                Rows(trans.GetTopTenRatedEmp("2", 2, NormFormula, "", "desc", "NormFormVal", "", "", 0), "emp_name", "photo", "NormFormVal"));
-            Assert.Equal(new[] { "Ben Das|4.00", "Asha Rao|10.00" },
+            // Ten more employees that HR has completed in FY25: 7 to 15 rated below Asha and Ben, 16 best of all.
+            for (int code = 7; code <= 16; code++)
+            {
+                Db.Execute(string.Format(CultureInfo.InvariantCulture, "USE hrms; INSERT INTO empinfo (emp_code, emp_name) VALUES ({0}, 'Emp {0}');"
+                    + " INSERT INTO PMSApproverCount VALUES ({0}); INSERT INTO AppraisalSubmit (Emp_Code, PeriodId, CompletedByHRFlag, NormPer) VALUES ({0}, 2, 1, 100);"
+                    + " INSERT INTO AppraisalValues (AppId, Emp_Code, HRValue) VALUES (4, {0}, {1});", code, code == 16 ? 5 : code / 10m));
+            }
+            Assert.Equal(new[] { "Emp 16||5.00|1", "Ben Das|ben.jpg|3.20|2", "Asha Rao|asha.jpg|3.00|3", "Emp 15||1.50|4", "Emp 14||1.40|5",
+                "Emp 13||1.30|6", "Emp 12||1.20|7", "Emp 11||1.10|8", "Emp 10||1.00|9", "Emp 9||0.90|10" },
+                Rows(trans.GetTopTenRatedEmp("2", 2, NormFormula, "", "desc", "NormFormVal", "", "", 0), "emp_name", "photo", "NormFormVal", "rownum1"));
+            Assert.Equal(new[] { "Emp 7|0.70", "Emp 8|0.80", "Emp 9|0.90", "Emp 10|1.00", "Emp 11|1.10", "Emp 12|1.20", "Emp 13|1.30", "Emp 14|1.40", "Emp 15|1.50", "Ben Das|4.00" },
                 Rows(trans.GetTopTenRatedEmp("", 2, "", "AppraisalValues.HRValue", "asc", "CalcHRRating", "", "", 0), "emp_name", "CalcHRRating"));
         }
 

@@ -192,7 +192,17 @@ namespace SpinePMS
                     sb.Append(decimalPlaces);
                     sb.Append(")) CalcHRRating ");
                 }
-                sb.Append(" , ROW_NUMBER() over (ORDER BY AppraisalValues.emp_code asc) rownum1 ");
+                string rating = filterBy == "NormFormVal" ? mFormula : filterBy == "CalcHRRating" ? mHRRatingFormula : "";
+                sb.Append(" , ROW_NUMBER() over (ORDER BY ");
+                if (rating != "")
+                {
+                    sb.Append("sum(round((");
+                    sb.Append(EvalPMSNormForm(rating));
+                    sb.Append("),");
+                    sb.Append(decimalPlaces);
+                    sb.Append(pOrderBy.Trim().ToLower() == "desc" ? ")) desc, " : ")) asc, ");
+                }
+                sb.Append("AppraisalValues.emp_code asc) rownum1 ");
                 sb.Append(" FROM AppraisalMast inner join AppraisalSubmit ");
                 sb.Append(" ON AppraisalSubmit.PeriodId = AppraisalMast.PeriodId inner join GoalMast ");
                 sb.Append(" ON AppraisalMast.GoalId = GoalMast.GoalId inner join empinfo ");
