@@ -95,6 +95,10 @@ namespace Tests
                 Assert.Empty(r.Click("btnRptView_Click"));
                 Assert.Equal(new object[] { 1, 2 }, Shown(r));
                 r.Click("btnBackRptSelection_Click");
+                Dates(r, "", "02-Dec-26", "PunchTime");
+                Assert.Empty(r.Click("btnRptView_Click"));
+                Assert.Equal(new object[] { 1, 2, 3 }, Shown(r));
+                r.Click("btnBackRptSelection_Click");
                 r.Click("btnClearReport_Click");
                 r.Get<ComboBox>("drpSearchField").SelectedValue = "EmpCode";
                 r.Get<TextBox>("txtSearchSourceData").Text = "2";
@@ -177,6 +181,9 @@ namespace Tests
             using (FormDriver r = Report(3, true))
             {
                 CheckErrorType(r, "Employee not found");
+                Dates(r, "04-Dec-26", "", "PunchDate");
+                Assert.Equal(new[] { "0 record(s) reset successfully." }, r.Click("btnReset_Click"));
+                Dates(r, "", "03-Dec-26", "PunchDate");
                 Assert.Equal(new[] { "1 record(s) reset successfully." }, r.Click("btnReset_Click"));
                 Assert.Equal("3:1:,4:0:,5:2:Invalid time", Db.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(':', Id, TrfFlag, ErrMsg) ORDER BY Id) FROM mysrc.PunchLog WHERE Id > 2"));
             }

@@ -258,7 +258,7 @@ namespace Tests
                 d.Get<ComboBox>("drpSrcUpdateErrFieldSelect").SelectedValue = "Remarks";
                 Assert.Equal(new[] { "Record save successfully..." }, d.Click("btnSave_Click"));
                 Assert.Equal("SELECT RecNo AS src_srno,Badge AS src_emp_code,0 AS src_ticket_no,LogTime AS src_Dt,LogTime AS src_Entry_Time,'I' AS src_In_Out,'' AS src_UserMacName,'' AS src_LoginSysUser FROM gatelog WHERE Done='0'  ORDER BY LogTime |"
-                    + "UPDATE gatelog SET Done='1'  , ErrMsg=''  WHERE RecNo=? |Remarks|1",
+                    + "UPDATE gatelog SET Done='1'  , Remarks=''  WHERE RecNo=? |Remarks|1",
                     Db.Scalar("SELECT CONCAT_WS('|', SelQueryStr, UpQueryStr, UserErrField, IsUserDefinedErrField) FROM hrms.ApiConfig WHERE UserTransNo = 6"));
                 Assert.Equal(1, d.Get<DataGridView>("grdMain").Rows.Cast<DataGridViewRow>().Last().Cells[8].Value);
             }
@@ -315,6 +315,15 @@ namespace Tests
                 Assert.Equal(new object[] { "4", "127.0.0.1", "mysrc", true, "ErrMsg" },
                     new object[] { d.Get<ComboBox>("drpDbType").SelectedValue, d.Get<TextBox>("txtServerName").Text, d.Get<TextBox>("txtDbName").Text,
                         d.Get<CheckBox>("chkUserDefinedErrField").Checked, d.Get<ComboBox>("drpSrcUpdateErrFieldSelect").SelectedValue });
+
+                // Cancel the edit, then add: the new link is saved as a new row.
+                d.Click("btnCancel_Click");
+                Connect(d, "2", "127.0.0.1", "attsrc", "spine", "spine");
+                d.Get<ComboBox>("drpSourceTable").SelectedValue = "punchlog";
+                Map(d, "Id", "EmpCode", "", "PunchDate", "PunchTime", "Direction");
+                ChooseFlagAndKey(d, "TrfFlag", "Id");
+                Assert.Equal(new[] { "Record save successfully..." }, d.Click("btnSave_Click"));
+                Assert.Equal("1:attsrc,2:nosuchdb,3:mysrc,4:System,5:attsrc,6:attsrc", Db.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(':', UserTransNo, UserDbName) ORDER BY UserTransNo) FROM hrms.ApiConfig"));
             }
         }
 

@@ -511,6 +511,8 @@ namespace APISetting
                          { }
                      }
 
+                     FromDt = null;
+                     ToDt = null;
                      if (txtRptFromDate.Text.Trim() != string.Empty && drpRptFromDtField.SelectedValue.ToString().Trim() != string.Empty)
                      {
 
@@ -720,11 +722,14 @@ namespace APISetting
                         strQuery.Append(" TimeSheetMastList.SheetMastId IN (SELECT SheetMastId FROM TimeSheetMast WHERE AppStatus = 'A') ");
                      }
 
-                     if (txtRptFromDate.Text.Trim() != string.Empty && txtRptToDate.Text.Trim() != string.Empty)
+                     if (txtRptFromDate.Text.Trim() != string.Empty)
                      {
                          strQuery.Append(" AND ");
                          strQuery.Append(drpRptFromDtField.SelectedValue.ToString().Trim());
                          strQuery.Append(">=?");
+                     }
+                     if (txtRptToDate.Text.Trim() != string.Empty)
+                     {
                          strQuery.Append(" AND ");
                          strQuery.Append(drpRptToDtField.SelectedValue.ToString().Trim());
                          strQuery.Append("<=?");
@@ -897,7 +902,7 @@ namespace APISetting
         {
             Boolean flag = false;
             DateTime dt;
-            flag = DateTime.TryParseExact(date, "dd-MMM-yy", new CultureInfo("en-GB"), DateTimeStyles.None, out dt);
+            flag = DateTime.TryParseExact(date, "dd-MMM-yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out dt);
             return flag;
         }
 

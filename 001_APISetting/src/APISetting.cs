@@ -143,7 +143,10 @@ namespace APISetting
                     // ChkConnection shows its own error and returns null when the database cannot
                     // be opened.
                     if (ChkConnection() == null)
+                    {
                         Close();
+                        return;
+                    }
                     //-------------------
                     ckBox = new CheckBox();
                     // Places the select-all checkbox over the header of the checkbox column. The
@@ -187,7 +190,7 @@ namespace APISetting
                     // Every failure message from ValidateKey must contain a '.', because arrMsg[1]
                     // is read. For example, "...software vendor.Your Key is " splits into a first
                     // line and "Your Key is ". A message with no '.' would throw here, and the
-                    // empty catch would swallow the error.
+                    // catch would show its error message.
                     string[] arrMsg = sMessage.Split('.');
                     lblValMsg.Text = arrMsg[0] + ".";
                     lblKeymsg.Text = arrMsg[1];
@@ -196,7 +199,9 @@ namespace APISetting
                 }
             }
             catch (Exception)
-            { }
+            {
+                MessageBox.Show("Something went wrong contact to administrator.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         private System.Data.OleDb.OleDbConnection ChkConnection()
@@ -377,6 +382,7 @@ namespace APISetting
                 return;
             }
 
+            UserTransNo = String.Empty;
             panel1.Visible = false;
             panel2.Visible = true;
             panel3.Visible = false;
@@ -653,9 +659,11 @@ namespace APISetting
                     {
                         UpQueryStr.Append("=1 ");
                     }
-                    // The mark-as-done query always clears a column named ErrMsg, even when a
-                    // user-defined error field is chosen.
-                    UpQueryStr.Append(" , ErrMsg='' ");
+                    // The mark-as-done query clears the error field: the user-defined one when
+                    // chosen, else ErrMsg.
+                    UpQueryStr.Append(" , ");
+                    UpQueryStr.Append(chkUserDefinedErrField.Checked ? drpSrcUpdateErrFieldSelect.SelectedValue : "ErrMsg");
+                    UpQueryStr.Append("='' ");
                     //===============================================================
                     UpQueryStr.Append(" WHERE ");
                     UpQueryStr.Append(drpSrcUpdateKeyFieldSelect1.SelectedValue);
@@ -768,6 +776,7 @@ namespace APISetting
             }
             catch (Exception)
             { 
+                MessageBox.Show("Something went wrong contact to administrator.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         
@@ -1088,7 +1097,7 @@ namespace APISetting
                         GridView2.Rows.Add();
                         GridView2.Rows[i].Cells[0].Value = dt6.Rows[i]["DestFieldDisp"] + "";
                         GridView2.Rows[i].Cells[1].Value = dt6.Rows[i]["DestField"] + "";
-                        GridView2.Rows[i].Cells[2].Value = dt6.Rows[i]["DestFieldSize"] + "";
+                        GridView2.Rows[i].Cells[2].Value = dt6.Rows[i]["DestFieldDataType"] + "";
                         GridView2.Rows[i].Cells[3].Value = dt6.Rows[i]["DestFieldSize"] + "";
                     }
                     foreach (DataGridViewRow gr in GridView2.Rows)
@@ -1224,6 +1233,10 @@ namespace APISetting
                             else if (txtSearch.Text.Trim() == "Oracle")
                             {
                                 dv.RowFilter = "Convert( " + cboFields.SelectedValue + ",'System.String') like '" + "3" + "%'";
+                            }
+                            else if (txtSearch.Text.Trim() == "My Sql")
+                            {
+                                dv.RowFilter = "Convert( " + cboFields.SelectedValue + ",'System.String') like '" + "4" + "%'";
                             }
                             else
                             {
@@ -1401,6 +1414,8 @@ namespace APISetting
                 f.rptCon = new System.Data.OleDb.OleDbConnection(SpineCommon.GlobalFunctions.ServerDecodeData(conString));
                 f.UserTrans = Convert.ToInt32(grdMain.CurrentRow.Cells[gvUserTransNo].Value);
                 f.ShowDialog();
+                f.rptCon.Dispose();
+                f.Dispose();
             }
             //---------------------------
             if (e.ColumnIndex == 1)//edit
