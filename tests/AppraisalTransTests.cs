@@ -102,15 +102,17 @@ namespace Tests
         {
             foreach (var basis in new[]
             {
-                new[] { "RatingScore", "Asha Rao|Teamwork|3.00|4.00|3.00|3.00", "Ben Das|Revenue growth in the west|5.00|4.00|0.00|0.00" },
-                new[] { "WtgRating", "Asha Rao|Teamwork|1.20|1.60|1.20|1.20", "Ben Das|Revenue growth in the west|3.00|2.40|0.00|0.00" },
-                new[] { "WtgScore", "Asha Rao|Teamwork|120.00|160.00|120.00|120.00", "Ben Das|Revenue growth in the west|300.00|240.00|0.00|0.00" },
+                new[] { "RatingScore", "Asha Rao|Teamwork|3.00|4.00|3.00|3.00", "Ben Das|Revenue growth in the west|5.00|4.00|0.00|0.00", "Ben Das|0.00|5.00" },
+                new[] { "WtgRating", "Asha Rao|Teamwork|1.20|1.60|1.20|1.20", "Ben Das|Revenue growth in the west|3.00|2.40|0.00|0.00", "Ben Das|0.00|3.00" },
+                new[] { "WtgScore", "Asha Rao|Teamwork|120.00|160.00|120.00|120.00", "Ben Das|Revenue growth in the west|300.00|240.00|0.00|0.00", "Ben Das|0.00|300.00" },
             })
             {
                 string[] rows = Rows(trans.AppraisalFormReport(1, 2, 0, "", 2, basis[0], "", 2, "").Tables[0], "emp_name", "GoalDef", "SelfValue", "HeadValue1", "HeadValue2", "HRValue");
                 Assert.Equal(8, rows.Length);
                 Assert.Equal(basis[1], rows[1]);
                 Assert.Equal(basis[2], rows[2]);
+                // Ben's approvers end at stage 1: that stage waits for HR, the next is shown as it is.
+                Assert.Equal(basis[3], Rows(trans.AppraisalFormReport(1, 2, 0, "", 2, basis[0], "", 1, "").Tables[0], "emp_name", "HeadValue1", "HeadValue2")[2]);
             }
         }
 
@@ -132,6 +134,12 @@ namespace Tests
                 Rows(trans.PMSStatusReport(1, 1, 2, 0, "", "", 0).Tables[0], columns));
             Assert.Equal(new[] { "Esha Pal|Self|0", "Ben Das|Dev Mehta|2" },
                 Rows(trans.PMSStatusReport(1, 1, 2, 1, "", "A", 0).Tables[0], columns));
+
+            // On Sql Server, an employee whose submission the first stage has not taken is pending once.
+            Db.Execute("INSERT INTO hrms.AppraisalSubmit (Emp_Code, PeriodId, SubmitHodFlag1) VALUES (5, 1, 0)");
+            SpineGlobal.GDatabaseType = (int)SpineGlobal.DatabaseType.SQLServer;
+            Assert.Equal(new[] { "Esha Pal|Self|0", "Chitra Iyer|Dev Mehta|1", "Ben Das|Dev Mehta|2" },
+                Rows(new AppraisalTrans(Db.HrEncoded).PMSStatusReport(1, 1, 2, 0, "", "", 0).Tables[0], columns));
         }
 
         [Fact]
@@ -194,6 +202,7 @@ namespace Tests
             Assert.Equal(new[] { "KRA|2.40|1.68", "KSA|1.20|0.36" }, Rows(trans.GetGoalHeadCatSummary(1, 2, "", "AppraisalValues.HRValue", "HRCal", 1), "GoalHeadCategoryName", "CalcHRRating", "WeightageScore"));
             Assert.Equal(new[] { "Revenue growth in the west|3.60|4.00|2.16", "Teamwork|2.70|3.00|1.08" },
                 Rows(trans.GetGoalHeadCatDetails(1, 2, NormFormula, "AppraisalValues.HRValue", "CF", 1), "Title", "NormFormVal", "CalcHRRating", "WeightageScore"));
+            Assert.Equal(new[] { "Revenue growth in the west|0.00", "Teamwork|0.00" }, Rows(trans.GetGoalHeadCatDetails(1, 2, NormFormula, "", "HRCal", 1), "Title", "WeightageScore"));
         }
 
         [Fact]

@@ -399,8 +399,9 @@ namespace SpinePMS
                 dtbl = GlobalFunctions.getDataTable(objDB.ExecDataSet(mCmd1.CommandText, mCmd1.Parameters));
                 return dtbl;
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                GlobalFunctions.gException = Ex;
                 return null;
             }
         }
@@ -428,8 +429,9 @@ namespace SpinePMS
                 dtbl = GlobalFunctions.getDataTable(objDB.ExecDataSet(mCmd1.CommandText, mCmd1.Parameters));
                 return dtbl;
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                GlobalFunctions.gException = Ex;
                 return null;
             }
         }
@@ -458,8 +460,9 @@ namespace SpinePMS
                 dtbl = GlobalFunctions.getDataTable(objDB.ExecDataSet(mCmd1.CommandText, mCmd1.Parameters));
                 return dtbl;
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
+                GlobalFunctions.gException = Ex;
                 return null;
             }
         }
@@ -577,6 +580,10 @@ namespace SpinePMS
                     sb.Append("),");
                     sb.Append(decimalPlaces);
                     sb.Append(" )) ");
+                }
+                else
+                {
+                    sb.Append(" 0 ");
                 }
                 sb.Append(" ),2) WeightageScore ");
 

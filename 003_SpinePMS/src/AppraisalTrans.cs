@@ -365,7 +365,7 @@ namespace SpinePMS
                     sb.Append(") else 0 end as SelfValue,case when SubmitHodFlag1 = 1 then SelfDesc else '' end as SelfDesc,");
                     for (int i = 1, loopTo1 = mMaxWorkFlowStage; i <= loopTo1; i++)
                     {
-                        if (i == mMaxWorkFlowStage)
+                        if (i == mMaxWorkFlowStagebasedApprBase)
                         {
                             sb.Append("case when SubmitHrFlag = 1 then round(((AppraisalValues.HeadValue");
                             sb.Append(i);
@@ -377,7 +377,7 @@ namespace SpinePMS
                             sb.Append(i);
                             sb.Append(" else '' end as HeadDesc" + i + ",");
                         }
-                        else if (i < mMaxWorkFlowStage)
+                        else if (i < mMaxWorkFlowStagebasedApprBase)
                         {
                             sb.Append("case when SubmitHodFlag" + i + "= 1 then round(((AppraisalValues.HeadValue");
                             sb.Append(i);
@@ -414,7 +414,7 @@ namespace SpinePMS
                     sb.Append(") else 0 end as SelfValue,case when SubmitHodFlag1 = 1 then SelfDesc else '' end as SelfDesc,");
                     for (int i = 1, loopTo2 = mMaxWorkFlowStage; i <= loopTo2; i++)
                     {
-                        if (i == mMaxWorkFlowStage)
+                        if (i == mMaxWorkFlowStagebasedApprBase)
                         {
                             sb.Append("case when SubmitHrFlag = 1 then round((AppraisalValues.HeadValue");
                             sb.Append(i);
@@ -426,7 +426,7 @@ namespace SpinePMS
                             sb.Append(i);
                             sb.Append(" else '' end as HeadDesc" + i + ",");
                         }
-                        else if (i < mMaxWorkFlowStage)
+                        else if (i < mMaxWorkFlowStagebasedApprBase)
                         {
                             sb.Append("case when SubmitHodFlag" + i + "= 1 then round((AppraisalValues.HeadValue");
                             sb.Append(i);

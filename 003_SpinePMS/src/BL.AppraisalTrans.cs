@@ -375,7 +375,7 @@ namespace SpinePMS
                         {
                             strSQLCommand.Append(" SELECT empinfo.emp_code,empinfo.emp_t_code, empinfo.emp_name, 0 as HeadEmp_code,");
                             strSQLCommand.Append(" 'Self' as HeadEmp_Name,0 As Stage,0 as PeriodId, PMSCategoryName FROM empinfo,pmscategory ");
-                            strSQLCommand.Append(" Where emp_code not in (Select emp_code from AppraisalSubmit Where Periodid = ? AND AppraisalSubmit.SubmitHODFlag1 = 1) ");
+                            strSQLCommand.Append(" Where emp_code not in (Select emp_code from AppraisalSubmit Where Periodid = ?) ");
                             strSQLCommand.Append(" And pmscategory.PMSCategoryId = empinfo.PMSCategoryId ");
                             strSQLCommand.Append(" AND empinfo.checker='Y' ");
                             strSQLCommand.Append(mFilterCond);
@@ -495,9 +495,9 @@ namespace SpinePMS
                 return ds;
 
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-
+                GlobalFunctions.gException = Ex;
             }
             return null;
         }
