@@ -1,7 +1,7 @@
 -- HR database tables that the program names, for MariaDB (run with lower_case_table_names=1,
 -- since the SQL names its tables in mixed case). Only the columns that the code names.
 
--- Attendance API links (001_APISetting).
+-- Attendance API links (APISetting).
 CREATE TABLE ApiConfig (
     UserTransNo INT AUTO_INCREMENT PRIMARY KEY,
     UserDbName VARCHAR(50),
@@ -83,7 +83,7 @@ CREATE TABLE WorkFlowEmpInfo (
     Apr_Emp_Code INT
 );
 
--- Appraisal (PMS, 003_SpinePMS). Five approval stages at most.
+-- Appraisal (PMS, SpinePMS). Five approval stages at most.
 CREATE TABLE AppraisalPeriod (
     PeriodId INT PRIMARY KEY,
     PeriodAlias VARCHAR(50),
