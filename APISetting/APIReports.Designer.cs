@@ -30,12 +30,12 @@ namespace APISetting
 
         SpineAttendance.DailyAttenInfo objAttenInfo = null;
         APISetting frmApi = null;
-        public string cnnStrring = string.Empty;
+        public string cnnString = string.Empty;
         private string SpineTextMsg = "Contoso Systems";
 
-		public bool falgReset = false;
+		public bool flagReset = false;
         public bool AllChk = false;
-        string str = string.Empty;
+        string calendarFor = string.Empty;
         public DateTime? FromDt  = null;
         public DateTime? ToDt =null; 
 
@@ -62,7 +62,7 @@ namespace APISetting
             FillCombo();
             Fill_form();
 
-            if (falgReset)
+            if (flagReset)
             {
                 pnlFilter.Visible = false;
                 pnlNote.Visible = true;
@@ -86,16 +86,16 @@ namespace APISetting
 
         private void FillCombo()
         {
-            DataTable dtTranferflg = new DataTable();
-            dtTranferflg.Columns.Add("ColName");
-            dtTranferflg.Columns.Add("ColValue");
+            DataTable dtTransferFlag = new DataTable();
+            dtTransferFlag.Columns.Add("ColName");
+            dtTransferFlag.Columns.Add("ColValue");
 
-            dtTranferflg.Rows.Add("All", "all");
-            dtTranferflg.Rows.Add("0", "0");
-            dtTranferflg.Rows.Add("1", "1");
-            dtTranferflg.Rows.Add("2", "2");
+            dtTransferFlag.Rows.Add("All", "all");
+            dtTransferFlag.Rows.Add("0", "0");
+            dtTransferFlag.Rows.Add("1", "1");
+            dtTransferFlag.Rows.Add("2", "2");
 
-            drpTransferFlag.DataSource = dtTranferflg;
+            drpTransferFlag.DataSource = dtTransferFlag;
             drpTransferFlag.DisplayMember = "ColName";
             drpTransferFlag.ValueMember = "ColValue";
 
@@ -111,30 +111,30 @@ namespace APISetting
             drpSearchFieldType.ValueMember = "ColValue";
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnFrom_Click(object sender, EventArgs e)
         {
             monthCalendar1.Visible = true;
-            str = "From";
+            calendarFor = "From";
         }
 
         private void monthCalendar1_DateSelected(object sender, DateRangeEventArgs e)
         {
-            if (str == "From")
+            if (calendarFor == "From")
             {
                 txtRptFromDate.Text = monthCalendar1.SelectionStart.ToString("dd-MMM-yy");
                 monthCalendar1.Visible = false;
             }
-            else if (str == "To")
+            else if (calendarFor == "To")
             {
                 txtRptToDate.Text = monthCalendar1.SelectionStart.ToString("dd-MMM-yy");
                 monthCalendar1.Visible = false;
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnTo_Click(object sender, EventArgs e)
         {
             monthCalendar1.Visible = true;
-            str = "To";
+            calendarFor = "To";
         }
 
         private void view_Calender(string str)
@@ -159,10 +159,10 @@ namespace APISetting
 
                 if (grdTable.Rows.Count > 0)
                 {
-                    grdTable.Rows[0].Cells[1].Value = string.Empty;
-                    grdTable.Rows[0].Cells[0].Value = string.Empty;
-                    grdTable.Rows[0].Cells[2].Value = string.Empty;
-                    grdTable.Rows[0].Cells[3].Value = string.Empty;
+                    grdTable.Rows[0].Cells[gvDatabase].Value = string.Empty;
+                    grdTable.Rows[0].Cells[gvServer].Value = string.Empty;
+                    grdTable.Rows[0].Cells[gvTable].Value = string.Empty;
+                    grdTable.Rows[0].Cells[gvConnection].Value = string.Empty;
                 }
 
                 txtRptFromDate.Text = string.Empty;
@@ -177,51 +177,50 @@ namespace APISetting
 
                 drpTransferFlag.SelectedIndex = 0;
 
-                cnnStrring = rptCon.ConnectionString;
-                objAttenInfo = new SpineAttendance.DailyAttenInfo(GlobalFunctions.ServerEncodeData(cnnStrring));
+                cnnString = rptCon.ConnectionString;
+                objAttenInfo = new SpineAttendance.DailyAttenInfo(GlobalFunctions.ServerEncodeData(cnnString));
 
                 objAttenInfo.callFillApiConfig(UserTrans);
                 grdTable.Rows.Add();
-                grdTable.Rows[0].Cells[gvDatabase].Value = Convert.ToString(objAttenInfo.UserDbName ?? "");
-                grdTable.Rows[0].Cells[gvTable].Value = Convert.ToString(objAttenInfo.UserTabName ?? "");
-                grdTable.Rows[0].Cells[gvConnection].Value = Convert.ToString(objAttenInfo.UserConnStr ?? "");
+                grdTable.Rows[0].Cells[gvDatabase].Value = objAttenInfo.UserDbName ?? "";
+                grdTable.Rows[0].Cells[gvTable].Value = objAttenInfo.UserTabName ?? "";
+                grdTable.Rows[0].Cells[gvConnection].Value = objAttenInfo.UserConnStr ?? "";
 
-                if ((frmApi.getSubStrBetween(Convert.ToString(objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1").Trim()) == string.Empty )
+                if ((frmApi.getSubStrBetween((objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1").Trim()) == string.Empty )
                 {
-                    hdnUpdateFlag = frmApi.getSubStrBetween(Convert.ToString(objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "='1'");
+                    hdnUpdateFlag = frmApi.getSubStrBetween((objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "='1'");
                 }
                 else 
                 {
-                    hdnUpdateFlag = frmApi.getSubStrBetween(Convert.ToString(objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1");
+                    hdnUpdateFlag = frmApi.getSubStrBetween((objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1");
                 }
 
-                hdnDbType = string.Concat(objAttenInfo.UserDbType);
-                hdnUserErrField = Convert.ToString(objAttenInfo.UserErrField ?? "").Trim();
+                hdnDbType = objAttenInfo.UserDbType.ToString();
+                hdnUserErrField = (objAttenInfo.UserErrField ?? "").Trim();
 
                 dtColumns = new DataTable();
 
-                if ((Conversion.Val(string.Concat(objAttenInfo.UserDbType)) == 4))
+                if (objAttenInfo.UserDbType == 4)
                 {
-                    string prof1Value = string.Empty;
-                    prof1Value = "columnschema|" + Convert.ToString(objAttenInfo.UserTabName ?? "");
-                    WebConnection.SpineGlobal.TestDbConn(GlobalFunctions.ServerEncodeData(Convert.ToString(objAttenInfo.UserConnStr ?? "")), ref prof1Value, ref dtColumns, false, Convert.ToInt32(Conversion.Val(string.Concat(objAttenInfo.UserDbType))));
-                    grdTable.Rows[0].Cells[gvServer].Value = WebConnection.SpineGlobal.GetServerNameFromConnectionString(Convert.ToString(objAttenInfo.UserConnStr ?? ""), Convert.ToInt32(Conversion.Val(string.Concat(objAttenInfo.UserDbType))));
+                    string columnSchemaMsg = "columnschema|" + objAttenInfo.UserTabName;
+                    WebConnection.SpineGlobal.TestDbConn(GlobalFunctions.ServerEncodeData(objAttenInfo.UserConnStr ?? ""), ref columnSchemaMsg, ref dtColumns, false, objAttenInfo.UserDbType);
+                    grdTable.Rows[0].Cells[gvServer].Value = WebConnection.SpineGlobal.GetServerNameFromConnectionString(objAttenInfo.UserConnStr ?? "", objAttenInfo.UserDbType);
 
                 }
                 else
                 {
-                    using (OleDbConnection apiCon = new OleDbConnection(Convert.ToString(objAttenInfo.UserConnStr ?? "")))
+                    using (OleDbConnection apiCon = new OleDbConnection(objAttenInfo.UserConnStr ?? ""))
                     {
                         apiCon.Open();
                         grdTable.Rows[0].Cells[gvServer].Value = Convert.ToString(apiCon.DataSource ?? "");
 
-                        if (Conversion.Val(string.Concat(objAttenInfo.UserDbType)) == 3)
+                        if (objAttenInfo.UserDbType == 3)
                         {
-                            dtColumns = apiCon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new string[] { null, Convert.ToString(objAttenInfo.UserDbName ?? ""), Convert.ToString(objAttenInfo.UserTabName ?? "") });
+                            dtColumns = apiCon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new string[] { null, objAttenInfo.UserDbName ?? "", objAttenInfo.UserTabName ?? "" });
                         }
                         else
                         {
-                            dtColumns = apiCon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new string[] { null, null, Convert.ToString(objAttenInfo.UserTabName ?? "") });
+                            dtColumns = apiCon.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new string[] { null, null, objAttenInfo.UserTabName ?? "" });
                         }
                         dtColumns.DefaultView.Sort = "Column_name asc";
                         dtColumns = dtColumns.DefaultView.ToTable(true, new string[] { "Column_name", "DATA_TYPE" });
@@ -250,11 +249,11 @@ namespace APISetting
 
                     
 
-                    if (Conversion.Val(string.Concat(objAttenInfo.UserDbType)) == 1)
+                    if (objAttenInfo.UserDbType == 1)
                     {
                         dtColumns.DefaultView.RowFilter = "DATA_TYPE=" + ((int)OleDbType.Date);
                     }
-                    else if (Conversion.Val(string.Concat(objAttenInfo.UserDbType)) == 4)
+                    else if (objAttenInfo.UserDbType == 4)
                     {
                         dtColumns.DefaultView.RowFilter = "DATA_TYPE='datetime'";
                     }
@@ -286,11 +285,11 @@ namespace APISetting
                   
 
                     dtColumns.DefaultView.RowFilter = "";
-                    if (Conversion.Val(string.Concat(objAttenInfo.UserDbType)) == 1)
+                    if (objAttenInfo.UserDbType == 1)
                     {
                         dtColumns.DefaultView.RowFilter = "DATA_TYPE <> " + (int)OleDbType.Date;
                     }
-                    else if (Conversion.Val(string.Concat(objAttenInfo.UserDbType)) == 4)
+                    else if (objAttenInfo.UserDbType == 4)
                     {
                         dtColumns.DefaultView.RowFilter = "DATA_TYPE <> 'datetime'";
                     }
@@ -310,15 +309,13 @@ namespace APISetting
                     drpSearchField.ValueMember = "Column_name";
                 }
 
-                DataTable TempdtErrType = new DataTable();
-
                 // Unique error types from the source table
-                TempdtErrType = objAttenInfo.GetErrorTypeForWebApiSource(Convert.ToString(objAttenInfo.UserConnStr ?? ""), Convert.ToString(objAttenInfo.UserTabName ?? ""), hdnUserErrField, Convert.ToInt32(objAttenInfo.UserDbType));
+                DataTable dtErrType = objAttenInfo.GetErrorTypeForWebApiSource(objAttenInfo.UserConnStr ?? "", objAttenInfo.UserTabName ?? "", hdnUserErrField, objAttenInfo.UserDbType);
 
                 CheckBoxList2.Items.Clear();
-                if(TempdtErrType!=null)
+                if(dtErrType!=null)
                 {
-                    CheckBoxList2.DataSource = TempdtErrType;
+                    CheckBoxList2.DataSource = dtErrType;
                     CheckBoxList2.DisplayMember = hdnUserErrField;
                     CheckBoxList2.ValueMember = hdnUserErrField;
                 }
@@ -382,8 +379,8 @@ namespace APISetting
         {
             try
             {
-                string oragnDataType = string.Empty;
-                string colName = string.Empty;
+                string flagDataType = string.Empty;
+                string flagSize = string.Empty;
 
                 StringBuilder strDisplayField = new StringBuilder();
                 StringBuilder strQuery = new StringBuilder();
@@ -404,8 +401,8 @@ namespace APISetting
                     strWhere.Remove(strWhere.ToString().LastIndexOf(","), 1);
                 }
 
-                objAttenInfo = new SpineAttendance.DailyAttenInfo(GlobalFunctions.ServerEncodeData(cnnStrring));
-                objAttenInfo.getColumnSchema(grdTable.Rows[0].Cells[3].Value.ToString().Trim(), grdTable.Rows[0].Cells[2].Value.ToString().Trim(), hdnUpdateFlag, ref oragnDataType, ref colName, Convert.ToInt32(hdnDbType));
+                objAttenInfo = new SpineAttendance.DailyAttenInfo(GlobalFunctions.ServerEncodeData(cnnString));
+                objAttenInfo.getColumnSchema(grdTable.Rows[0].Cells[gvConnection].Value.ToString().Trim(), grdTable.Rows[0].Cells[gvTable].Value.ToString().Trim(), hdnUpdateFlag, ref flagDataType, ref flagSize, Convert.ToInt32(hdnDbType));
 
                  for (int i = 0; i < grdDispfield.Rows.Count; i++)
                  {
@@ -422,7 +419,7 @@ namespace APISetting
                     strQuery.Append("SELECT ");
                     strQuery.Append(strDisplayField.ToString().Remove(strDisplayField.Length - 1));
                     strQuery.Append(" FROM ");
-                    strQuery.Append(grdTable.Rows[0].Cells[2].Value.ToString());
+                    strQuery.Append(grdTable.Rows[0].Cells[gvTable].Value.ToString());
                     strQuery.Append(" WHERE 1=1 ");
 
                     if (strWhere.Length > 0)
@@ -431,7 +428,7 @@ namespace APISetting
                         {
                             strQuery.Append(" AND ");
                             strQuery.Append(hdnUpdateFlag);
-                            if (oragnDataType == "System.String")
+                            if (flagDataType == "System.String")
                             {
                                 strQuery.Append("='2' ");
                             }
@@ -470,7 +467,7 @@ namespace APISetting
                          {
                              strQuery.Append(" AND ");
                              strQuery.Append(hdnUpdateFlag);
-                             if (oragnDataType == "System.String")
+                             if (flagDataType == "System.String")
                              {
                                  strQuery.Append("='0' ");
                              }
@@ -484,7 +481,7 @@ namespace APISetting
                              strQuery.Append(" AND ");
                              strQuery.Append(hdnUpdateFlag);
 
-                             if (oragnDataType == "System.String")
+                             if (flagDataType == "System.String")
                              {
                                  strQuery.Append("='1' ");
                              }
@@ -498,7 +495,7 @@ namespace APISetting
                              strQuery.Append(" AND ");
                              strQuery.Append(hdnUpdateFlag);
 
-                             if (oragnDataType == "System.String")
+                             if (flagDataType == "System.String")
                              {
                                  strQuery.Append("='2' ");
                              }
@@ -530,9 +527,8 @@ namespace APISetting
                          ToDt = Convert.ToDateTime(txtRptToDate.Text).AddHours(23).AddMinutes(59).AddSeconds(59);
                      }
 
-                     OleDbConnection apiOleDbCon = new OleDbConnection(grdTable.Rows[0].Cells[3].Value.ToString());
-                     DataTable dt = new DataTable();
-                     dt = frmApi.getApiErrorList(strQuery.ToString(), apiOleDbCon, Convert.ToInt32(hdnDbType), FromDt, ToDt);
+                     OleDbConnection apiOleDbCon = new OleDbConnection(grdTable.Rows[0].Cells[gvConnection].Value.ToString());
+                     DataTable dt = frmApi.getApiErrorList(strQuery.ToString(), apiOleDbCon, Convert.ToInt32(hdnDbType), FromDt, ToDt);
 
                      if (dt.Rows.Count > 0)
                      {
@@ -692,18 +688,18 @@ namespace APISetting
                  StringBuilder strQuery = new StringBuilder();
                  int updateCount=0;
 
-                string oragnDataType = string.Empty;
-                string colName = string.Empty;
+                string flagDataType = string.Empty;
+                string flagSize = string.Empty;
 
-                    objAttenInfo = new SpineAttendance.DailyAttenInfo(GlobalFunctions.ServerEncodeData(cnnStrring));
-                    objAttenInfo.getColumnSchema(grdTable.Rows[0].Cells[3].Value.ToString().Trim(), grdTable.Rows[0].Cells[2].Value.ToString().Trim(), hdnUpdateFlag, ref oragnDataType, ref colName, Convert.ToInt32(hdnDbType));
+                    objAttenInfo = new SpineAttendance.DailyAttenInfo(GlobalFunctions.ServerEncodeData(cnnString));
+                    objAttenInfo.getColumnSchema(grdTable.Rows[0].Cells[gvConnection].Value.ToString().Trim(), grdTable.Rows[0].Cells[gvTable].Value.ToString().Trim(), hdnUpdateFlag, ref flagDataType, ref flagSize, Convert.ToInt32(hdnDbType));
 
                      strQuery.Append(" UPDATE ");
-                     strQuery.Append(grdTable.Rows[0].Cells[2].Value.ToString());
+                     strQuery.Append(grdTable.Rows[0].Cells[gvTable].Value.ToString());
                      strQuery.Append(" SET ");
                      strQuery.Append(hdnUpdateFlag);
 
-                     if (oragnDataType =="System.String")
+                     if (flagDataType =="System.String")
                      {
                          strQuery.Append("='0', ");
                      }
@@ -716,7 +712,7 @@ namespace APISetting
                      strQuery.Append(" WHERE 1=1 ");
 
                      // Temporarily resolves multiple date entries in TimeSheetMastList
-                     if (grdTable.Rows[0].Cells[2].Value.ToString().Trim().ToLower() == "timesheetmastlist")
+                     if (grdTable.Rows[0].Cells[gvTable].Value.ToString().Trim().ToLower() == "timesheetmastlist")
                      { 
                         strQuery.Append(" AND ");
                         strQuery.Append(" TimeSheetMastList.SheetMastId IN (SELECT SheetMastId FROM TimeSheetMast WHERE AppStatus = 'A') ");
@@ -739,7 +735,7 @@ namespace APISetting
                      {
                          strQuery.Append(" AND ");
                          strQuery.Append(hdnUpdateFlag);
-                         if (oragnDataType == "System.String")
+                         if (flagDataType == "System.String")
                          {
                              strQuery.Append("='2' ");
                          }
@@ -770,7 +766,7 @@ namespace APISetting
                              strQuery.Append("'");
                          }
                      }
-                     if (objAttenInfo.ResetDailyAttenApiData(strQuery.ToString(), grdTable.Rows[0].Cells[3].Value.ToString(), txtRptFromDate.Text.Trim() != string.Empty ? Convert.ToDateTime(txtRptFromDate.Text + " 00:00:00") : (Nullable<DateTime>)null, txtRptToDate.Text.Trim() != string.Empty ? Convert.ToDateTime(txtRptToDate.Text + " 23:59:59") : (Nullable<DateTime>)null, ref updateCount, Convert.ToInt32(hdnDbType)))
+                     if (objAttenInfo.ResetDailyAttenApiData(strQuery.ToString(), grdTable.Rows[0].Cells[gvConnection].Value.ToString(), txtRptFromDate.Text.Trim() != string.Empty ? Convert.ToDateTime(txtRptFromDate.Text + " 00:00:00") : (Nullable<DateTime>)null, txtRptToDate.Text.Trim() != string.Empty ? Convert.ToDateTime(txtRptToDate.Text + " 23:59:59") : (Nullable<DateTime>)null, ref updateCount, Convert.ToInt32(hdnDbType)))
                      {
                          MessageBox.Show(updateCount + " record(s) reset successfully.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                      }
@@ -790,21 +786,18 @@ namespace APISetting
         {
             try
             {
-                if (chkGetAllFieldsforDtFilter.Checked != true)
+                if (!chkGetAllFieldsforDtFilter.Checked)
                 {
                     dtColumns.DefaultView.RowFilter = "";
-                    DataTable dtFromDt = new DataTable();
-                    dtFromDt = dtColumns.DefaultView.ToTable();
-                    DataRow dr = null;
-                    dr = dtFromDt.NewRow();
+                    DataTable dtFromDt = dtColumns.DefaultView.ToTable();
+                    DataRow dr = dtFromDt.NewRow();
                     dr["Column_name"] = "";
                     dtFromDt.Rows.InsertAt(dr, 0);
 
                     drpRptFromDtField.DataSource = dtFromDt;
 
                     dtColumns.DefaultView.RowFilter = "";
-                    DataTable dtToDt = new DataTable();
-                    dtToDt = dtColumns.DefaultView.ToTable();
+                    DataTable dtToDt = dtColumns.DefaultView.ToTable();
                     dr = dtToDt.NewRow();
                     dr["Column_name"] = "";
                     dtToDt.Rows.InsertAt(dr, 0);
@@ -838,7 +831,7 @@ namespace APISetting
         {
             if(CheckBoxList2.SelectedIndex ==0)
             {
-                if(Convert.ToBoolean(CheckBoxList2.GetItemCheckState(0)) == true)
+                if(Convert.ToBoolean(CheckBoxList2.GetItemCheckState(0)))
                 {
                     for (int i = 0; i < CheckBoxList2.Items.Count; i++)
                     {
@@ -900,10 +893,8 @@ namespace APISetting
         }
         private Boolean DateValidation(string date)
         {
-            Boolean flag = false;
             DateTime dt;
-            flag = DateTime.TryParseExact(date, "dd-MMM-yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out dt);
-            return flag;
+            return DateTime.TryParseExact(date, "dd-MMM-yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out dt);
         }
 
         private string SafeSearchValue(string value, bool isText)
@@ -1351,7 +1342,7 @@ namespace APISetting
             this.btnTo.Size = new Size(29, 23);
             this.btnTo.TabIndex = 8;
             this.btnTo.UseVisualStyleBackColor = true;
-            this.btnTo.Click += new EventHandler(this.button2_Click);
+            this.btnTo.Click += new EventHandler(this.btnTo_Click);
             // 
             // txtRptToDate
             // 
@@ -1381,7 +1372,7 @@ namespace APISetting
             this.btnFrom.Size = new Size(29, 24);
             this.btnFrom.TabIndex = 5;
             this.btnFrom.UseVisualStyleBackColor = false;
-            this.btnFrom.Click += new EventHandler(this.button1_Click);
+            this.btnFrom.Click += new EventHandler(this.btnFrom_Click);
             // 
             // label6
             // 

@@ -1409,7 +1409,7 @@ namespace APISetting
                 APIReports f = new APIReports();
                 if (e.ColumnIndex == 3)
                 {
-                    f.falgReset = true;
+                    f.flagReset = true;
                 }
                 f.rptCon = new System.Data.OleDb.OleDbConnection(SpineCommon.GlobalFunctions.ServerDecodeData(conString));
                 f.UserTrans = Convert.ToInt32(grdMain.CurrentRow.Cells[gvUserTransNo].Value);

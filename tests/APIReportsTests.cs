@@ -21,7 +21,7 @@ namespace Tests
         static FormDriver Report(int link, bool reset = false)
         {
             APIReports form = new APIReports();
-            form.falgReset = reset;
+            form.flagReset = reset;
             form.UserTrans = link;
             typeof(APIReports).GetField("rptCon").SetValue(form, Activator.CreateInstance(typeof(APIReports).GetField("rptCon").FieldType, Db.HrPlain));
             return new FormDriver(form);
