@@ -53,8 +53,8 @@ namespace APISetting
         private string SpineTextMsg = "Contoso Systems";
 
         /// <summary>
-        /// When true, the mapping grid gets a Body Temperature row. It is read in Form1_Load after
-        /// the key check, so it must be set before fillDbFields runs.
+        /// When true, the mapping grid gets a Body Temperature row. It is read in APISetting_Load
+        /// after the key check, so it must be set before fillDbFields runs.
         /// </summary>
         bool CaptureBodyTemp = false;
 
@@ -98,11 +98,11 @@ namespace APISetting
         //------------Form base Events-----------------
         #region"Form Events"
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void APISetting_Load(object sender, EventArgs e)
         {
             try
             {
-                // Flag is never set in the code shown, so this does not fire on a normal load.
+                // Flag is never set, so this does not fire on a normal load.
                 if (Flag)
                     Close();
                 string sMessage = string.Empty;
@@ -178,7 +178,7 @@ namespace APISetting
             //-------------------
                     HRUserSetup.PayslipUserSetUp obj = new HRUserSetup.PayslipUserSetUp( conString);
                     obj.GetAttenSett();
-                    CaptureBodyTemp = (Convert.ToString( obj.CaptureTemp ?? "") == "Y" ? true : false);
+                    CaptureBodyTemp = obj.CaptureTemp == "Y";
 
                     pnlFilter.Visible = false;
                     grdMain.Location = new Point(6, 65);
@@ -236,7 +236,7 @@ namespace APISetting
             {
                 for (int i = 0; i < grdMain.Rows.Count; i++)
                 {
-                    grdMain.Rows[i].Cells[0].Value = 1;
+                    grdMain.Rows[i].Cells[gvChk].Value = 1;
 
                 }
             }
@@ -245,7 +245,7 @@ namespace APISetting
                 for (int i = 0; i < grdMain.Rows.Count; i++)
                 {
 
-                    grdMain.Rows[i].Cells[0].Value = 0;
+                    grdMain.Rows[i].Cells[gvChk].Value = 0;
 
 
                 }
@@ -555,7 +555,7 @@ namespace APISetting
                     {
                         // An unmapped row becomes the literal 0. This keeps one select item per
                         // grid row, so the edit path can map the items back to rows by index.
-                        SrcSelField = (GridView2.Rows[i].Cells[4].Value == null || GridView2.Rows[i].Cells[4].Value.ToString() == "") ? "0" : GridView2.Rows[i].Cells[4].Value.ToString();
+                        SrcSelField = (GridView2.Rows[i].Cells[gv2SrcField].Value == null || GridView2.Rows[i].Cells[gv2SrcField].Value.ToString() == "") ? "0" : GridView2.Rows[i].Cells[gv2SrcField].Value.ToString();
                         //----------------------------
                         if (SrcSelField == "I~Spine")
                         {
@@ -577,7 +577,7 @@ namespace APISetting
                                 SelQueryStr.Append(",");
                             }
                             // Unmapped code and text fields get an empty string instead of 0.
-                            if ((GridView2.Rows[i].Cells[1].Value.ToString().ToLower().Trim() == "emp_code" || GridView2.Rows[i].Cells[1].Value.ToString().ToLower().Trim() == "usermacname" || GridView2.Rows[i].Cells[1].Value.ToString().ToLower().Trim() == "loginsysuser") && SrcSelField == "0")
+                            if ((GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower().Trim() == "emp_code" || GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower().Trim() == "usermacname" || GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower().Trim() == "loginsysuser") && SrcSelField == "0")
                             {
                                 SelQueryStr.Append("''");
                             }
@@ -590,16 +590,16 @@ namespace APISetting
                             // Emp mapping gives "Emp AS src_emp_code". When editing, the third
                             // word of the item is compared with src_bodytemp.
                             SelQueryStr.Append(@" AS src_");
-                            SelQueryStr.Append(GridView2.Rows[i].Cells[1].Value);
+                            SelQueryStr.Append(GridView2.Rows[i].Cells[gv2DestField].Value);
 
                             // Rows are ordered by the mapped date column, then the time column. If
                             // both map to the same source column, it is listed only once. An
                             // unmapped date gives "ORDER BY 0".
-                            if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "dt" || GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "entry_time")
+                            if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "dt" || GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "entry_time")
                             {
                                 if (OrderByStr.Length > 0)
                                 {
-                                    if (OrderByStr.ToString().Trim().ToLower() == Convert.ToString(SrcSelField ?? "").Trim().ToLower())
+                                    if (OrderByStr.ToString().Trim().ToLower() == (SrcSelField ?? "").Trim().ToLower())
                                     {
                                         continue;
                                     }
@@ -711,8 +711,8 @@ namespace APISetting
                         {
                             // For example, C:\data\punch.mdb gives "punch". The forward slash is
                             // tried when no backslash is found.
-                            var x1 = getSubStrBetween(txtServerName.Text, "\\", ".mdb");
-                            DBName = (x1 == string.Empty ? getSubStrBetween(txtServerName.Text, "/", ".mdb") : x1);
+                            var fileName = getSubStrBetween(txtServerName.Text, "\\", ".mdb");
+                            DBName = (fileName == string.Empty ? getSubStrBetween(txtServerName.Text, "/", ".mdb") : fileName);
                         }
                     }
 
@@ -788,7 +788,7 @@ namespace APISetting
             panel3.Visible = false;
             panel4.Visible = false;
 
-            EmptyFiled();
+            EmptyFields();
 
             ckBox.Checked = false;
             lblConnection.Visible = false;
@@ -801,7 +801,7 @@ namespace APISetting
         /// <summary>
         /// Clears the connection inputs and the mapping grid before an add or an edit.
         /// </summary>
-        protected void EmptyFiled()
+        protected void EmptyFields()
         {
             drpDbType.SelectedIndex = 0;
             txtDbName.Text = string.Empty;
@@ -991,121 +991,122 @@ namespace APISetting
             {
                 GetDbSchema(lblDispConnStr.Text, "Column", ref dtFields, ref DBName, dbType);
                 // The copies are taken before the blank row is added to dtFields. The flag and key
-                // lists get their own blank first entry, but the error-field list (dt2) has none.
-                DataTable dtDDl6 = dtFields.Copy();
-                DataTable dt1 = dtFields.Copy();
-                DataTable dt2 = dtFields.Copy();
+                // lists get their own blank first entry, but the error-field list (dtErrFields) has
+                // none.
+                DataTable dtFlagFields = dtFields.Copy();
+                DataTable dtKeyFields = dtFields.Copy();
+                DataTable dtErrFields = dtFields.Copy();
                 DataRow dr = null;
 
                 dr = dtFields.NewRow();
                 dr["Column_name"] = "";
                 dtFields.Rows.InsertAt(dr, 0);
                 //----------------------------
-                dr = dtDDl6.NewRow();
+                dr = dtFlagFields.NewRow();
                 dr["Column_name"] = "";
-                dtDDl6.Rows.InsertAt(dr, 0);
+                dtFlagFields.Rows.InsertAt(dr, 0);
                 //------------
-                dr = dt1.NewRow();
+                dr = dtKeyFields.NewRow();
                 dr["Column_name"] = "";
-                dt1.Rows.InsertAt(dr, 0);
+                dtKeyFields.Rows.InsertAt(dr, 0);
                 //----------------------------
-                drpSrcUpdateFieldSelect.DataSource = dtDDl6;
+                drpSrcUpdateFieldSelect.DataSource = dtFlagFields;
                 drpSrcUpdateFieldSelect.DisplayMember = "Column_name";
                 drpSrcUpdateFieldSelect.ValueMember = "Column_name";
                 drpSrcUpdateFieldSelect.SelectedIndex = 0;
                 //----------------------------
-                drpSrcUpdateKeyFieldSelect1.DataSource = dt1;
+                drpSrcUpdateKeyFieldSelect1.DataSource = dtKeyFields;
                 drpSrcUpdateKeyFieldSelect1.DisplayMember = "Column_name";
                 drpSrcUpdateKeyFieldSelect1.ValueMember = "Column_name";
                 drpSrcUpdateKeyFieldSelect1.SelectedIndex = 0;
                 //----------------------------
-                drpSrcUpdateErrFieldSelect.DataSource = dt2;
+                drpSrcUpdateErrFieldSelect.DataSource = dtErrFields;
                 drpSrcUpdateErrFieldSelect.DisplayMember = "Column_name";
                 drpSrcUpdateErrFieldSelect.ValueMember = "Column_name";
                 //----------1.---------
 
-                DataTable dt6 = new DataTable();
-                dt6.Columns.Add("DestFieldDisp");
-                dt6.Columns.Add("DestField");
-                dt6.Columns.Add("DestFieldDataType");
-                dt6.Columns.Add("DestFieldSize");
+                DataTable dtDestFields = new DataTable();
+                dtDestFields.Columns.Add("DestFieldDisp");
+                dtDestFields.Columns.Add("DestField");
+                dtDestFields.Columns.Add("DestFieldDataType");
+                dtDestFields.Columns.Add("DestFieldSize");
                 DataRow Row = null;
 
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"Sr No. (Select Unique Primary key field)";
                 Row["DestField"] = @"srno";
                 fillColumnSchema(Row, "Attendence", "srno", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"Employee Code";
                 Row["DestField"] = @"emp_code";
                 fillColumnSchema(Row, "Attendence", "emp_code", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"Ticket No";
                 Row["DestField"] = @"ticket_no";
                 fillColumnSchema(Row, "empinfo", "ticket_no", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"Entry Date";
                 Row["DestField"] = @"Dt";
                 fillColumnSchema(Row, "Attendence", "Dt", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"Entry Time";
                 Row["DestField"] = @"Entry_Time";
                 fillColumnSchema(Row, "Attendence", "Entry_Time", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"In Out Flag";
                 Row["DestField"] = @"In_Out";
                 fillColumnSchema(Row, "Attendence", "In_Out", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"Location";
                 Row["DestField"] = @"UserMacName";
                 fillColumnSchema(Row, "Attendence", "UserMacName", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
-                Row = dt6.NewRow();
+                Row = dtDestFields.NewRow();
                 Row["DestFieldDisp"] = @"UpdateUID";
                 Row["DestField"] = @"LoginSysUser";
                 fillColumnSchema(Row, "Attendence", "LoginSysUser", SpineGlobal.GDatabaseType);
-                dt6.Rows.Add(Row);
+                dtDestFields.Rows.Add(Row);
                 //------------------------------------
                 if(CaptureBodyTemp)
                 {
-                    Row = dt6.NewRow();
+                    Row = dtDestFields.NewRow();
                     Row["DestFieldDisp"] = @"Body Temperature";
                     Row["DestField"] = @"BodyTemp";
                     fillColumnSchema(Row, "Attendence", "BodyTemp", SpineGlobal.GDatabaseType);
-                    dt6.Rows.Add(Row);
+                    dtDestFields.Rows.Add(Row);
                 }
 
-                if (dt6.Rows.Count > 0)
+                if (dtDestFields.Rows.Count > 0)
                 {
                     GridView2.Rows.Clear();
-                    for (int i = 0; i < dt6.Rows.Count; i++)
+                    for (int i = 0; i < dtDestFields.Rows.Count; i++)
                     {
                         GridView2.Rows.Add();
-                        GridView2.Rows[i].Cells[0].Value = dt6.Rows[i]["DestFieldDisp"] + "";
-                        GridView2.Rows[i].Cells[1].Value = dt6.Rows[i]["DestField"] + "";
-                        GridView2.Rows[i].Cells[2].Value = dt6.Rows[i]["DestFieldDataType"] + "";
-                        GridView2.Rows[i].Cells[3].Value = dt6.Rows[i]["DestFieldSize"] + "";
+                        GridView2.Rows[i].Cells[gv2DestFieldDisp].Value = dtDestFields.Rows[i]["DestFieldDisp"] + "";
+                        GridView2.Rows[i].Cells[gv2DestField].Value = dtDestFields.Rows[i]["DestField"] + "";
+                        GridView2.Rows[i].Cells[gv2DestFieldDataType].Value = dtDestFields.Rows[i]["DestFieldDataType"] + "";
+                        GridView2.Rows[i].Cells[gv2DestFieldSize].Value = dtDestFields.Rows[i]["DestFieldSize"] + "";
                     }
                     foreach (DataGridViewRow gr in GridView2.Rows)
                     {
-                        DataGridViewComboBoxCell ddlOpt = (DataGridViewComboBoxCell)gr.Cells[4];
+                        DataGridViewComboBoxCell ddlOpt = (DataGridViewComboBoxCell)gr.Cells[gv2SrcField];
                         // Only the In Out row gets the three constant pseudo-columns in addition
                         // to the real source columns.
-                        if (gr.Cells[0].Value == "In Out Flag")
+                        if (gr.Cells[gv2DestFieldDisp].Value == "In Out Flag")
                         {
                             DataTable dtTemp = new DataTable();
                             dtTemp = dtFields.Copy();
@@ -1270,28 +1271,28 @@ namespace APISetting
                         fs.timer1_Tick(null, null);
                         //--
                         grdMain.Rows.Add();
-                        grdMain.Rows[i].Cells[4].Value = dv[i]["UserDbName"] + "";
+                        grdMain.Rows[i].Cells[gvDatabasename].Value = dv[i]["UserDbName"] + "";
                         if (Convert.ToInt32(dv[i]["UserDbType"] + "") == 1)
                         {
-                            grdMain.Rows[i].Cells[5].Value = "Ms Access    ";
+                            grdMain.Rows[i].Cells[gvDatabasetype].Value = "Ms Access    ";
                         }
                         else if (Convert.ToInt32(dv[i]["UserDbType"] + "") == 2)
                         {
-                            grdMain.Rows[i].Cells[5].Value = "Sql Server";
+                            grdMain.Rows[i].Cells[gvDatabasetype].Value = "Sql Server";
                         }
                         else if (Convert.ToInt32(dv[i]["UserDbType"] + "") == 3)
                         {
-                            grdMain.Rows[i].Cells[5].Value = "Oracle";
+                            grdMain.Rows[i].Cells[gvDatabasetype].Value = "Oracle";
                         }
                         else if (Convert.ToInt32(dv[i]["UserDbType"] + "") == 4)
                         {
-                            grdMain.Rows[i].Cells[5].Value = "My Sql";
+                            grdMain.Rows[i].Cells[gvDatabasetype].Value = "My Sql";
                         }
 
-                        grdMain.Rows[i].Cells[6].Value = dv[i]["UserTabName"] + "";
-                        grdMain.Rows[i].Cells[7].Value = dv[i]["UserConnStr"] + "";
+                        grdMain.Rows[i].Cells[gvTablename].Value = dv[i]["UserTabName"] + "";
+                        grdMain.Rows[i].Cells[gvConnection].Value = dv[i]["UserConnStr"] + "";
 
-                        grdMain.Rows[i].Cells[9].Value = (dv[i]["ConnActive"] + "" == "1" ? "Active" : "Deactive");
+                        grdMain.Rows[i].Cells[gvActive].Value = (dv[i]["ConnActive"] + "" == "1" ? "Active" : "Deactive");
                         if (dv[i]["LastAccessDt"] != DBNull.Value)
                         {
                             grdMain.Rows[i].Cells[gvLastAccessdate].Value = String.Format("{0:dd-MM-yyyy hh:mm tt}", Convert.ToDateTime(dv[i]["LastAccessDt"] + ""));
@@ -1326,16 +1327,16 @@ namespace APISetting
                             // A failure for one link leaves its count at 0, so the rest of the
                             // rows still load. An error message returned here shows the count in
                             // red with the message as its tooltip.
-                            ApiDataCount = objAttenInfo.getApiDataCount( grdMain.Rows[i].Cells[7].Value.ToString().Trim(), CountQuery, ref CountErrMsg, Convert.ToInt32(dv[i]["UserDbType"]));
+                            ApiDataCount = objAttenInfo.getApiDataCount( grdMain.Rows[i].Cells[gvConnection].Value.ToString().Trim(), CountQuery, ref CountErrMsg, Convert.ToInt32(dv[i]["UserDbType"]));
                         }
                         catch (Exception)
                         {
                         }
-                        grdMain.Rows[i].Cells[8].Value = ApiDataCount;
+                        grdMain.Rows[i].Cells[gvPendingrecord].Value = ApiDataCount;
                         if (CountErrMsg.Trim() != string.Empty)
                         {
-                            grdMain.Rows[i].Cells[8].Style.ForeColor = Color.Red;
-                            grdMain.Rows[i].Cells[8].ToolTipText = CountErrMsg;
+                            grdMain.Rows[i].Cells[gvPendingrecord].Style.ForeColor = Color.Red;
+                            grdMain.Rows[i].Cells[gvPendingrecord].ToolTipText = CountErrMsg;
                         }
                     }
                     grdMain.Visible = true;
@@ -1380,7 +1381,7 @@ namespace APISetting
             drpSrcUpdateKeyFieldSelect1.SelectedIndex = 0;
             for (int i = 0; i < GridView2.Rows.Count; i++)
             {
-                GridView2.Rows[i].Cells[4].Value  = "";
+                GridView2.Rows[i].Cells[gv2SrcField].Value  = "";
             }
         }
 
@@ -1392,22 +1393,22 @@ namespace APISetting
         /// </summary>
         private void grdMain_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 0)//check box
+            if (e.ColumnIndex == gvChk)//check box
             {
-                if (Convert.ToString(grdMain.CurrentRow.Cells[0].Value) == "1")
+                if (Convert.ToString(grdMain.CurrentRow.Cells[gvChk].Value) == "1")
                 {
-                    grdMain.CurrentRow.Cells[0].Value = 0;
+                    grdMain.CurrentRow.Cells[gvChk].Value = 0;
                 }
                 else
                 {
-                    grdMain.CurrentRow.Cells[0].Value = 1;
+                    grdMain.CurrentRow.Cells[gvChk].Value = 1;
                 }
             }
 
-            if (e.ColumnIndex == 2 || e.ColumnIndex == 3)//Report reset
+            if (e.ColumnIndex == gvReport || e.ColumnIndex == gvReset)//Report reset
             {
                 APIReports f = new APIReports();
-                if (e.ColumnIndex == 3)
+                if (e.ColumnIndex == gvReset)
                 {
                     f.flagReset = true;
                 }
@@ -1418,16 +1419,16 @@ namespace APISetting
                 f.Dispose();
             }
             //---------------------------
-            if (e.ColumnIndex == 1)//edit
+            if (e.ColumnIndex == gvEdit)//edit
             {
                 try
                 {
                     // Rows whose table name is "N.A" are treated as system-generated and cannot be
                     // edited.
-                    if (Convert.ToString(grdMain.CurrentRow.Cells[6].Value) != "N.A")
+                    if (Convert.ToString(grdMain.CurrentRow.Cells[gvTablename].Value) != "N.A")
                     {
                         lblWaitMsg.Visible = true;
-                        EmptyFiled();
+                        EmptyFields();
                         UserTransNo = Convert.ToString(Convert.ToInt32(Conversion.Val(grdMain.CurrentRow.Cells[gvUserTransNo].Value)));
                         objAttenInfo = new DailyAttenInfo(conString);
                         objAttenInfo.callFillApiConfig(Convert.ToInt32(Conversion.Val(UserTransNo)));
@@ -1437,7 +1438,7 @@ namespace APISetting
                         // The link must still connect before it can be edited. Otherwise the edit
                         // stops with the tester's message.
                         if
-                            (!WebConnection.SpineGlobal.TestDbConn( SpineCommon.GlobalFunctions.ServerEncodeData( objAttenInfo.UserConnStr) , ref Msg, ref dt, true, Convert.ToInt32(Conversion.Val(objAttenInfo.UserDbType + ""))))
+                            (!WebConnection.SpineGlobal.TestDbConn( SpineCommon.GlobalFunctions.ServerEncodeData( objAttenInfo.UserConnStr) , ref Msg, ref dt, true, objAttenInfo.UserDbType))
                         {
                             MessageBox.Show( Msg, SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             lblWaitMsg.Visible = false;
@@ -1445,28 +1446,28 @@ namespace APISetting
                         }
                         //------------------------------
                         dt = null;
-                        if (Conversion.Val(objAttenInfo.UserDbType + "") == 1
-                            || Conversion.Val(objAttenInfo.UserDbType + "") == 2
-                            || Conversion.Val(objAttenInfo.UserDbType + "") == 3
-                            || Conversion.Val(objAttenInfo.UserDbType + "") == 4)
+                        if (objAttenInfo.UserDbType == 1
+                            || objAttenInfo.UserDbType == 2
+                            || objAttenInfo.UserDbType == 3
+                            || objAttenInfo.UserDbType == 4)
                         {
-                            drpDbType.SelectedValue = Convert.ToString(objAttenInfo.UserDbType + "");
+                            drpDbType.SelectedValue = objAttenInfo.UserDbType.ToString();
                         }
                         //-------------------------------
-                        drpConnActive.SelectedValue = Convert.ToString(objAttenInfo.ConnActive + "");
+                        drpConnActive.SelectedValue = objAttenInfo.ConnActive.ToString();
 
 
-                        txtDbName.Text = Convert.ToString( objAttenInfo.UserDbName ?? "");
-                        lblDispConnStr.Text = Convert.ToString(objAttenInfo.UserConnStr ?? "");
+                        txtDbName.Text = objAttenInfo.UserDbName ?? "";
+                        lblDispConnStr.Text = objAttenInfo.UserConnStr ?? "";
                         lblConnection.Text = "Connection successful.";
 
-                        if (Conversion.Val(objAttenInfo.UserDbType + "") == 4)
+                        if (objAttenInfo.UserDbType == 4)
                         {
-                            txtServerName.Text =  WebConnection.SpineGlobal.GetServerNameFromConnectionString( Convert.ToString(objAttenInfo.UserConnStr ?? "") , Convert.ToInt32(Conversion.Val(objAttenInfo.UserDbType + "")));
+                            txtServerName.Text =  WebConnection.SpineGlobal.GetServerNameFromConnectionString( objAttenInfo.UserConnStr ?? "" , objAttenInfo.UserDbType);
                         }
                         else
                         {
-                            using (System.Data.OleDb.OleDbConnection cn = new System.Data.OleDb.OleDbConnection( Convert.ToString(objAttenInfo.UserConnStr ?? "")))
+                            using (System.Data.OleDb.OleDbConnection cn = new System.Data.OleDb.OleDbConnection( objAttenInfo.UserConnStr ?? ""))
                             {
                                 txtServerName.Text = cn.DataSource;
                             }
@@ -1475,9 +1476,9 @@ namespace APISetting
                         // Splits the stored select list on commas into one item per mapping row,
                         // such as "Emp AS src_emp_code". A source expression that itself contains
                         // a comma would shift every later row.
-                        SrcSelFields = (getSubStrBetween(Convert.ToString(objAttenInfo.SelQueryStr ?? "").Trim(), "SELECT", "FROM")).Split(new String[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                        SrcKeyFields = (Convert.ToString(objAttenInfo.UserKeyField ?? "").Trim()).Split(new String[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                        fillDbTables(Convert.ToInt32(Conversion.Val(objAttenInfo.UserDbType + "")), Convert.ToString( objAttenInfo.UserTabName ?? "").Trim());
+                        SrcSelFields = (getSubStrBetween((objAttenInfo.SelQueryStr ?? "").Trim(), "SELECT", "FROM")).Split(new String[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                        SrcKeyFields = ((objAttenInfo.UserKeyField ?? "").Trim()).Split(new String[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                        fillDbTables(objAttenInfo.UserDbType, (objAttenInfo.UserTabName ?? "").Trim());
                         if (drpSourceTable.Items.Count == 0)
                         {
                             MessageBox.Show("Source table not found.",SpineTextMsg,MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -1490,23 +1491,23 @@ namespace APISetting
                             // Takes the flag column between "SET" and "=1", or "='1'" for string
                             // flags. For example, "UPDATE t SET Done='1'  , ErrMsg='' WHERE Id=? "
                             // gives "Done".
-                            drpSrcUpdateFieldSelect.SelectedValue = (getSubStrBetween(Convert.ToString(objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1").Trim() == String.Empty ? getSubStrBetween(Convert.ToString(objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "='1'") : getSubStrBetween(Convert.ToString(objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1"));
+                            drpSrcUpdateFieldSelect.SelectedValue = (getSubStrBetween((objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1").Trim() == String.Empty ? getSubStrBetween((objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "='1'") : getSubStrBetween((objAttenInfo.UpQueryStr ?? "").Trim(), "SET", "=1"));
                         }
                         //-----------------------
                         if (drpAttenMode.SelectedValue == "1")
                         {
                             // The key column is the text between the last "WHERE" and "=?".
-                            drpSrcUpdateKeyFieldSelect1.SelectedValue = getSubStrBetween( Convert.ToString( objAttenInfo.UpQueryStr ?? "").Trim(),"WHERE","=?");
+                            drpSrcUpdateKeyFieldSelect1.SelectedValue = getSubStrBetween( (objAttenInfo.UpQueryStr ?? "").Trim(),"WHERE","=?");
                         }
                         else if (drpAttenMode.SelectedValue == "2")
                         {
-                            drpSrcUpdateKeyFieldSelect1.SelectedValue = getSubStrBetween(Convert.ToString(objAttenInfo.UpQueryStr ?? "").Trim(), "WHERE", "=?  AND");
+                            drpSrcUpdateKeyFieldSelect1.SelectedValue = getSubStrBetween((objAttenInfo.UpQueryStr ?? "").Trim(), "WHERE", "=?  AND");
                         } 
                         //-----------------------
-                        if (objAttenInfo.IsUserDefinedErrField && Convert.ToString(objAttenInfo.UserErrField ?? "").Trim() != string.Empty)
+                        if (objAttenInfo.IsUserDefinedErrField && (objAttenInfo.UserErrField ?? "").Trim() != string.Empty)
                         {
                             chkUserDefinedErrField.Checked = true;
-                            drpSrcUpdateErrFieldSelect.SelectedValue = Convert.ToString(objAttenInfo.UserErrField ?? "").Trim();
+                            drpSrcUpdateErrFieldSelect.SelectedValue = (objAttenInfo.UserErrField ?? "").Trim();
                         }
                         else
                         {
@@ -1518,14 +1519,14 @@ namespace APISetting
                         string TempStr = string.Empty;
                         for (int i = 0; i < SrcSelFields.Length; i++)
                         {
-                            TempStr = SrcSelFields[i].ToString();
+                            TempStr = SrcSelFields[i];
                             
                             String[] tempArr = TempStr.Split(' ');
                             // A saved body temperature item is skipped when that capture is now
                             // off, because the grid has no row for it.
                             if (tempArr.Length >= 3)
                             {
-                                if (Convert.ToString(tempArr[2] ?? "").Trim().ToLower() == "src_bodytemp" && CaptureBodyTemp == false)
+                                if (tempArr[2].Trim().ToLower() == "src_bodytemp" && !CaptureBodyTemp)
                                 {
                                     continue;
                                 }
@@ -1533,19 +1534,19 @@ namespace APISetting
                             //----------------------------
                             if ( tempArr[0] == "'I'")
                             {
-                                GridView2.Rows[i].Cells[4].Value = "I~Spine";
+                                GridView2.Rows[i].Cells[gv2SrcField].Value = "I~Spine";
                             }
                             else if (tempArr[0] == "'O'")
                             {
-                                GridView2.Rows[i].Cells[4].Value = "O~Spine";
+                                GridView2.Rows[i].Cells[gv2SrcField].Value = "O~Spine";
                             }
                             else if (tempArr[0] == "'Z'")
                             {
-                                GridView2.Rows[i].Cells[4].Value = "Z~Spine";
+                                GridView2.Rows[i].Cells[gv2SrcField].Value = "Z~Spine";
                             }
                             else
                             {
-                                GridView2.Rows[i].Cells[4].Value = tempArr[0];
+                                GridView2.Rows[i].Cells[gv2SrcField].Value = tempArr[0];
                             }
                             
                         }
@@ -1620,7 +1621,7 @@ namespace APISetting
             try
             {
                 bool flag = true;
-                bool intNulShRaiseMsg = true;
+                bool empCodeMapped = true;
                 if (drpSourceTable.Items.Count == 0)
                 {
                     MessageBox.Show("Source table not found", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1631,27 +1632,27 @@ namespace APISetting
 
                 for (int i = 0; i < GridView2.Rows.Count; i++)
                 {
-                    tempString =  Convert.ToString( GridView2.Rows[i].Cells[4].Value );
+                    tempString =  Convert.ToString( GridView2.Rows[i].Cells[gv2SrcField].Value );
                     if(tempString != null )
                     {
                         #region "Daily"
                         if (drpAttenMode.SelectedValue == "1")
                         {
-                            if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "srno" && tempString == "")
+                            if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "srno" && tempString == "")
                             {
                                 MessageBox.Show("* Mapping Source field for Sr No. can not be blank.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 flag = false;
                                 break;
                             }
-                            else if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "emp_code" && tempString == "")
+                            else if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "emp_code" && tempString == "")
                             {
                                 // A blank emp_code only marks the pair as open. The error is
                                 // raised when ticket_no is also blank, which relies on emp_code
                                 // coming first in the grid.
-                                intNulShRaiseMsg = false;
+                                empCodeMapped = false;
                             }
-                            else if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "ticket_no" && tempString == ""
-                                && !intNulShRaiseMsg
+                            else if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "ticket_no" && tempString == ""
+                                && !empCodeMapped
                                 )
                             {
                                 MessageBox.Show("* Mapping Source field for Employee Code or Ticket No can not be blank."
@@ -1661,19 +1662,19 @@ namespace APISetting
                                 break;
                             }
 
-                            else if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "dt" && tempString == "")
+                            else if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "dt" && tempString == "")
                             {
                                 MessageBox.Show("* Mapping Source field for Entry Date can not be blank.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 flag = false;
                                 break;
                             }
-                            else if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "entry_time" && tempString == "")
+                            else if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "entry_time" && tempString == "")
                             {
                                 MessageBox.Show("* Mapping Source field for Entry Time can not be blank.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 flag = false;
                                 break;
                             }
-                            else if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "in_out" && tempString == "")
+                            else if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "in_out" && tempString == "")
                             {
                                 MessageBox.Show("* Mapping Source field for In Out Flag can not be blank.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 flag = false;
@@ -1685,13 +1686,13 @@ namespace APISetting
                         else if (drpAttenMode.SelectedValue == "2")
                         {
 
-                            if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "emp_code" && tempString == "")
+                            if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "emp_code" && tempString == "")
                             {
                                 MessageBox.Show("* Mapping Source field for Employee Code can not be blank.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 flag = false;
                                 break;
                             }
-                            else if (GridView2.Rows[i].Cells[1].Value.ToString().ToLower() == "mnth_year" && tempString == "")
+                            else if (GridView2.Rows[i].Cells[gv2DestField].Value.ToString().ToLower() == "mnth_year" && tempString == "")
                             {
                                 MessageBox.Show("* Mapping Source field for Month Year can not be blank.", SpineTextMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 flag = false;
@@ -1792,10 +1793,10 @@ namespace APISetting
                 int i = 0;
                 foreach (DataGridViewRow gr in grdMain.Rows)
                 {
-                    if (Convert.ToBoolean(Convert.ToInt32(gr.Cells[0].Value)))
+                    if (Convert.ToBoolean(Convert.ToInt32(gr.Cells[gvChk].Value)))
                     {
                         flag = true;
-                        if (Convert.ToString(gr.Cells[6].Value) != "N.A")
+                        if (Convert.ToString(gr.Cells[gvTablename].Value) != "N.A")
                         {
                             // i runs alongside the foreach, so it indexes the same row as gr.
                             if (!objAttenInfo.deleteApiConfig(Convert.ToInt32(Conversion.Val(grdMain.Rows[i].Cells[gvUserTransNo].Value))))
@@ -1895,7 +1896,7 @@ namespace APISetting
             e.Cancel = true;
         }
 
-        private void Form1_Activated(object sender, EventArgs e)
+        private void APISetting_Activated(object sender, EventArgs e)
         {
             try
             {

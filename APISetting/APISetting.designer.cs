@@ -1271,8 +1271,8 @@ namespace APISetting
             this.Name = "APISetting";
             this.Text = "Attendance API Configuration";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Activated += new System.EventHandler(this.Form1_Activated);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Activated += new System.EventHandler(this.APISetting_Activated);
+            this.Load += new System.EventHandler(this.APISetting_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.pnlFilter.ResumeLayout(false);

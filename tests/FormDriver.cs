@@ -45,7 +45,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// APISetting as Form1_Load leaves it past the key check, which always refuses here.
+        /// APISetting as APISetting_Load leaves it past the key check, which always refuses here.
         /// </summary>
         public static FormDriver ApiSettingPastKey(string maxLinks = "10")
         {
