@@ -47,11 +47,11 @@ namespace SpinePMS
                 mCmd1.Parameters.Add("@GoalId", OleDbType.Integer);
                 mCmd1.Parameters["@GoalId"].Value = mGoalId;
                 drTempSummary = objDB.ExecReader(mCmd1.CommandText, mCmd1.Parameters);
-                if (drTempSummary.Read() == true)
+                if (drTempSummary.Read())
                 {
                     mTargetValue = Convert.ToString(drTempSummary["empValue"]);
                     mTargetDate = Convert.ToString(drTempSummary["targetDt"]);
-                    if (Convert.ToString(drTempSummary["MeasureVal"]).Trim() != "" & Convert.ToString(drTempSummary["MeasureFreq"]).Trim() != "")
+                    if (Convert.ToString(drTempSummary["MeasureVal"]).Trim() != "" && Convert.ToString(drTempSummary["MeasureFreq"]).Trim() != "")
                     {
                         mMeasures = Convert.ToString(drTempSummary["MeasureVal"]) + " / " + Convert.ToString(drTempSummary["MeasureFreq"]);
                     }
@@ -64,7 +64,7 @@ namespace SpinePMS
             }
             finally
             {
-                if (!(drTempSummary == null))
+                if (drTempSummary != null)
                 {
                     if (!drTempSummary.IsClosed)
                         drTempSummary.Close();
@@ -84,7 +84,7 @@ namespace SpinePMS
                 sb.Append(" SUM(round(((AppraisalValues.SelfValue*GoalMast.CompWtgValue)/100),");
                 sb.Append(decimalPlaces);
                 sb.Append(")) AS TotalSelfVal,");
-                for (int i = 1, loopTo = mMaxWorkFlowStage; i <= loopTo; i++)
+                for (int i = 1; i <= mMaxWorkFlowStage; i++)
                 {
                     sb.Append(" SUM(round(((AppraisalValues.HeadValue");
                     sb.Append(i);
@@ -175,7 +175,7 @@ namespace SpinePMS
                     sb.Append(" SUM(round(AppraisalValues.SelfValue,");
                     sb.Append(decimalPlaces);
                     sb.Append(")) AS TotalSelfVal,");
-                    for (int i = 1, loopTo = mMaxWorkFlowStage; i <= loopTo; i++)
+                    for (int i = 1; i <= mMaxWorkFlowStage; i++)
                     {
                         sb.Append(" SUM(round(AppraisalValues.HeadValue");
                         sb.Append(i);
@@ -198,7 +198,7 @@ namespace SpinePMS
                     sb.Append(" SUM(round(((AppraisalValues.SelfValue*GoalMast.CompWtgValue)/100),");
                     sb.Append(decimalPlaces);
                     sb.Append(")) AS TotalSelfVal,");
-                    for (int i = 1, loopTo1 = mMaxWorkFlowStage; i <= loopTo1; i++)
+                    for (int i = 1; i <= mMaxWorkFlowStage; i++)
                     {
                         sb.Append(" SUM(round(((AppraisalValues.HeadValue");
                         sb.Append(i);
@@ -221,7 +221,7 @@ namespace SpinePMS
                     sb.Append(" SUM(round((AppraisalValues.SelfValue*GoalMast.CompWtgValue),");
                     sb.Append(decimalPlaces);
                     sb.Append(")) AS TotalSelfVal,");
-                    for (int i = 1, loopTo2 = mMaxWorkFlowStage; i <= loopTo2; i++)
+                    for (int i = 1; i <= mMaxWorkFlowStage; i++)
                     {
                         sb.Append(" SUM(round((AppraisalValues.HeadValue");
                         sb.Append(i);
@@ -300,7 +300,7 @@ namespace SpinePMS
             }
         }
 
-        public DataSet AppraisalFormReport(int mPeriodId, int mMaxWorkFlowStage, int pmsCateogryId, string mFitler, int decimalPlaces, string mOnBases, string Correctionfactorprocessing, int mMaxWorkFlowStagebasedApprBase, string strEmpStatus)
+        public DataSet AppraisalFormReport(int mPeriodId, int mMaxWorkFlowStage, int pmsCategoryId, string mFilter, int decimalPlaces, string mOnBases, string Correctionfactorprocessing, int mMaxWorkFlowStagebasedApprBase, string strEmpStatus)
         {
             DataSet ds = new DataSet();
             try
@@ -314,7 +314,7 @@ namespace SpinePMS
                     sb.Append("case when SubmitHodFlag1 = 1 then round(AppraisalValues.SelfValue,");
                     sb.Append(decimalPlaces);
                     sb.Append(") else 0 end as SelfValue,case when SubmitHodFlag1 = 1 then SelfDesc else '' end as SelfDesc,");
-                    for (int i = 1, loopTo = mMaxWorkFlowStage; i <= loopTo; i++)
+                    for (int i = 1; i <= mMaxWorkFlowStage; i++)
                     {
                         if (i == mMaxWorkFlowStagebasedApprBase)
                         {
@@ -363,7 +363,7 @@ namespace SpinePMS
                     sb.Append("case when SubmitHodFlag1 = 1 then round(((AppraisalValues.SelfValue*GoalMast.CompWtgValue)/100),");
                     sb.Append(decimalPlaces);
                     sb.Append(") else 0 end as SelfValue,case when SubmitHodFlag1 = 1 then SelfDesc else '' end as SelfDesc,");
-                    for (int i = 1, loopTo1 = mMaxWorkFlowStage; i <= loopTo1; i++)
+                    for (int i = 1; i <= mMaxWorkFlowStage; i++)
                     {
                         if (i == mMaxWorkFlowStagebasedApprBase)
                         {
@@ -412,7 +412,7 @@ namespace SpinePMS
                     sb.Append("case when SubmitHodFlag1 = 1 then round((AppraisalValues.SelfValue*GoalMast.CompWtgValue),");
                     sb.Append(decimalPlaces);
                     sb.Append(") else 0 end as SelfValue,case when SubmitHodFlag1 = 1 then SelfDesc else '' end as SelfDesc,");
-                    for (int i = 1, loopTo2 = mMaxWorkFlowStage; i <= loopTo2; i++)
+                    for (int i = 1; i <= mMaxWorkFlowStage; i++)
                     {
                         if (i == mMaxWorkFlowStagebasedApprBase)
                         {
@@ -489,15 +489,15 @@ namespace SpinePMS
                 mCmd1.Parameters.Clear();
                 mCmd1.Parameters.Add("@PeriodId", OleDbType.Integer);
                 mCmd1.Parameters["@PeriodId"].Value = mPeriodId;
-                if (pmsCateogryId != 0)
+                if (pmsCategoryId != 0)
                 {
                     sb.Append(" And empinfo.PMSCategoryId = ? ");
                     mCmd1.Parameters.Add("@PMSCategoryId", OleDbType.Integer);
-                    mCmd1.Parameters["@PMSCategoryId"].Value = pmsCateogryId;
+                    mCmd1.Parameters["@PMSCategoryId"].Value = pmsCategoryId;
                 }
-                if (mFitler != "")
+                if (mFilter != "")
                 {
-                    sb.Append(mFitler);
+                    sb.Append(mFilter);
                 }
                 GlobalFunctions.SetEmployeeStatus(ref mCmd1, ref sb, strEmpStatus, "empinfo");
                 sb.Append(" AND AppraisalSubmit.SubmitHodFlag1 = 1 ");

@@ -159,7 +159,6 @@ namespace SpinePMS
             System.Data.DataTable dtbl = null;
             try
             {
-                SpineGlobal.GetCommand(ref mCmd1);
                 sb = new StringBuilder();
 
                 sb.Append(" SELECT empinfo.photo, empinfo.emp_name, empinfo.emp_t_code, empinfo.dept ");
@@ -257,7 +256,6 @@ namespace SpinePMS
 
                 mCmd1.CommandText = sb.ToString();
                 mCmd1.Parameters.Clear();
-                dtbl = new DataTable();
                 dtbl = GlobalFunctions.getDataTable(objDB.ExecDataSet(mCmd1.CommandText, mCmd1.Parameters));
                 return dtbl;
             }
@@ -276,7 +274,6 @@ namespace SpinePMS
             System.Data.DataTable dtbl = null;
             try
             {
-                SpineGlobal.GetCommand(ref mCmd1);
                 sb = new StringBuilder();
                 sb.Append(" select * from ( ");
                 sb.Append(" SELECT GoalHeadCategory.GoalHeadCategoryName, GoalCategory.GoalCategoryName ");
@@ -287,7 +284,6 @@ namespace SpinePMS
                     sb.Append("),");
                     sb.Append(decimalPlaces);
                     sb.Append(")) NormFormVal");
-                    ;
                 }
                 if (mHRRatingFormula != "" && OrderBy == "CalcHRRating")
                 {
@@ -338,7 +334,6 @@ namespace SpinePMS
                 sb.Append(OrderBy);
                 mCmd1.CommandText = sb.ToString();
                 mCmd1.Parameters.Clear();
-                dtbl = new DataTable();
                 dtbl = GlobalFunctions.getDataTable(objDB.ExecDataSet(mCmd1.CommandText, mCmd1.Parameters));
                 return dtbl;
             }
@@ -353,10 +348,9 @@ namespace SpinePMS
         public DataTable GetGoalCateogyKSAKRASummaryDS(string mPeriodIds, string mfilter, string callFrm, int Apr_emp_code)
         {
             SpineGlobal.GetCommand(ref mCmd1);
-            System.Data.DataTable dtbl = null; ;
+            System.Data.DataTable dtbl = null;
             try
             {
-                sb = new StringBuilder();
                 sb = new StringBuilder();
                 sb.Append(" SELECT GoalCategoryName, GoalDef, Avg(round(AppraisalValues.SelfValue,2)) as SelfValue ");
                 sb.Append(" FROM AppraisalValues inner join  AppraisalMast ");
@@ -438,7 +432,7 @@ namespace SpinePMS
         public DataTable GetEmployeeDetails(int pEmpCode)
         {
             SpineGlobal.GetCommand(ref mCmd1);
-            System.Data.DataTable dtbl = null; ;
+            System.Data.DataTable dtbl = null;
             try
             {
                 sb = new StringBuilder();
@@ -474,21 +468,21 @@ namespace SpinePMS
             {
                 sb = new StringBuilder();
                 sb.Append(" SELECT GoalHeadCategoryName, GoalHeadCategory.WtgPer ");
-                if (callfrom == "CF" && Convert.ToString(mFormula) != "")
+                if (callfrom == "CF" && mFormula != "")
                 {
                     sb.Append(" ,Sum(round((GoalMast.CompWtgValue/100) * ( ");
                     sb.Append(EvalPMSNormForm(mFormula));
                     sb.Append("),2))");
                     sb.Append(" NormFormVal ");
                 }
-                else if (callfrom == "HRCal" && Convert.ToString(mHRRatingFormula) != "")
+                else if (callfrom == "HRCal" && mHRRatingFormula != "")
                 {
                     sb.Append(" ,Sum(round((GoalMast.CompWtgValue/100) * ( ");
                     sb.Append(EvalPMSNormForm(mHRRatingFormula));
                     sb.Append("),2))");
                     sb.Append(" CalcHRRating ");
                 }
-                if (callfrom == "CF" && Convert.ToString(mFormula) != "")
+                if (callfrom == "CF" && mFormula != "")
                 {
                     sb.Append(" , ROUND((GoalHeadCategory.WtgPer / 100) ");
                     sb.Append(" * Sum(round((GoalMast.CompWtgValue/100) * ( ");
@@ -496,7 +490,7 @@ namespace SpinePMS
                     sb.Append("),2))");
                     sb.Append(", 2) WeightageScore ");
                 }
-                else if (callfrom == "HRCal" && Convert.ToString(mHRRatingFormula) != "")
+                else if (callfrom == "HRCal" && mHRRatingFormula != "")
                 {
                     sb.Append(" ,ROUND((GoalHeadCategory.WtgPer / 100)  ");
                     sb.Append(" * Sum(round((GoalMast.CompWtgValue/100) * ( ");
@@ -538,7 +532,7 @@ namespace SpinePMS
                 sb = new StringBuilder();
                 sb.Append(" select GoalHeadCategoryName, GoalCategoryName, GoalDef Title, ");
                 sb.Append(" GoalDesc Evalpara, GoalMast.CompWtgValue, ");
-                if (Convert.ToString(mFormula) != "")
+                if (mFormula != "")
                 {
                     sb.Append(" (round((");
                     sb.Append(EvalPMSNormForm(mFormula));
@@ -550,7 +544,7 @@ namespace SpinePMS
                 {
                     sb.Append(" 0 NormFormVal");
                 }
-                if (Convert.ToString(mHRRatingFormula ?? "") != "")
+                if ((mHRRatingFormula ?? "") != "")
                 {
                     sb.Append(" ,(round((");
                     sb.Append(EvalPMSNormForm(mHRRatingFormula));
@@ -565,7 +559,7 @@ namespace SpinePMS
                 sb.Append(" ,AppraisalValues.GoalBaseVal ");
                 sb.Append(" ,ROUND((GoalMast.CompWtgValue/100) ");
                 sb.Append(" * (");
-                if (callfrom == "CF" && Convert.ToString(mFormula ?? "") != "")
+                if (callfrom == "CF" && (mFormula ?? "") != "")
                 {
                     sb.Append(" (round((");
                     sb.Append(EvalPMSNormForm(mFormula));
@@ -573,7 +567,7 @@ namespace SpinePMS
                     sb.Append(decimalPlaces);
                     sb.Append(")) ");
                 }
-                else if (callfrom == "HRCal" && Convert.ToString(mHRRatingFormula ?? "") != "")
+                else if (callfrom == "HRCal" && (mHRRatingFormula ?? "") != "")
                 {
                     sb.Append(" (round((");
                     sb.Append(EvalPMSNormForm(mHRRatingFormula));
@@ -618,7 +612,7 @@ namespace SpinePMS
         public DataTable GetPMSAppraisalPeriod(string mfilter)
         {
             SpineGlobal.GetCommand(ref mCmd1);
-            System.Data.DataTable dtbl = null; ;
+            System.Data.DataTable dtbl = null;
             try
             {
                 sb = new StringBuilder();

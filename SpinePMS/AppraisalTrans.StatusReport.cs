@@ -234,21 +234,21 @@ namespace SpinePMS
                                 strSQLCommand.Append(" and WorkFlowEmpInfo.Apr_Level_Id > 1 )");
                             }
 
-                            mCmd1.Parameters.Add(Convert.ToString("@WorkModule_ID" + icount), OleDbType.Integer);
-                            mCmd1.Parameters[(Convert.ToString("@WorkModule_ID" + icount))].Value = mWorkModuleId;
+                            mCmd1.Parameters.Add("@WorkModule_ID" + icount, OleDbType.Integer);
+                            mCmd1.Parameters["@WorkModule_ID" + icount].Value = mWorkModuleId;
 
                             if (mPMSCategoryId != 0)
                             {
                                 strSQLCommand.Append(" And empinfo.PMSCategoryId = ? ");
                                 mCmd1.Parameters.Add("@PMSCategoryId" + icount, OleDbType.Integer);
-                                mCmd1.Parameters[(Convert.ToString("@PMSCategoryId" + icount))].Value = mPMSCategoryId;
+                                mCmd1.Parameters["@PMSCategoryId" + icount].Value = mPMSCategoryId;
                             }
 
                             if (mPeriodId != 0)
                             {
                                 strSQLCommand.Append(" And AppraisalSubmit.PeriodId = ? ");
                                 mCmd1.Parameters.Add("@PeriodId" + icount, OleDbType.Integer);
-                                mCmd1.Parameters[(Convert.ToString("@PeriodId" + icount))].Value = mPeriodId;
+                                mCmd1.Parameters["@PeriodId" + icount].Value = mPeriodId;
                             }
 
                             strSQLCommand.Append(mFilterCond);
@@ -463,16 +463,16 @@ namespace SpinePMS
                                 strSQLCommand.Append(" and WorkFlowEmpInfo.Apr_Level_Id > 1 )");
                             }
 
-                            mCmd1.Parameters.Add(Convert.ToString("@WorkModule_ID" + icount), OleDbType.Integer);
+                            mCmd1.Parameters.Add("@WorkModule_ID" + icount, OleDbType.Integer);
 
-                            mCmd1.Parameters[(Convert.ToString("@WorkModule_ID" + icount))].Value = mWorkModuleId;
+                            mCmd1.Parameters["@WorkModule_ID" + icount].Value = mWorkModuleId;
 
                             if (mPMSCategoryId != 0)
                             {
                                 strSQLCommand.Append(" And empinfo.PMSCategoryId = ? ");
                                 mCmd1.Parameters.Add("@PMSCategoryId" + icount, OleDbType.Integer);
 
-                                mCmd1.Parameters[(Convert.ToString("@PMSCategoryId" + icount))].Value = mPMSCategoryId;
+                                mCmd1.Parameters["@PMSCategoryId" + icount].Value = mPMSCategoryId;
                             }
 
                             if (mPeriodId != 0)
@@ -480,7 +480,7 @@ namespace SpinePMS
                                 strSQLCommand.Append(" And AppraisalSubmit.PeriodId = ? ");
                                 mCmd1.Parameters.Add("@PeriodId" + icount, OleDbType.Integer);
 
-                                mCmd1.Parameters[(Convert.ToString("@PeriodId" + icount))].Value = mPeriodId;
+                                mCmd1.Parameters["@PeriodId" + icount].Value = mPeriodId;
                             }
 
                             strSQLCommand.Append(mFilterCond);
